@@ -518,7 +518,8 @@ namespace BRATEVEL.XMLClientSettings
             {
                 oDrive.Get();
             }
-            catch (ManagementException)
+            // Mono has no WMI: Get throws NotImplementedException there
+            catch (Exception ex) when (ex is ManagementException || ex is NotImplementedException)
             {
                 return "";
             }

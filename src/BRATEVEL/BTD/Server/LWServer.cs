@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using BRATEVEL.BTD.Common;
 using BRATEVEL.Common;
-using BratevelLightning;
 
 namespace BRATEVEL.BTD.Server
 {
@@ -475,9 +474,8 @@ namespace BRATEVEL.BTD.Server
                     {
                         swDebugLogFile.Write("Invalid characters rx", (ushort)EventType.EventDetail.Cls1);
                         waitSync = true;
-                        bytesUsed = inBytesLen;
-                        message = "";
-                        return false;
+                        bytesUsed++;
+                        continue;
                     }
 
                     if (inBytes[bytesUsed] == 36)
@@ -487,10 +485,10 @@ namespace BRATEVEL.BTD.Server
                         if (!NetCheckCRC(bytesSoFar, nBytesSoFar, out messageLen))
                         {
                             swDebugLogFile.Write("Invalid CRC on rx message", (ushort)EventType.EventDetail.Cls1);
-                            waitSync = true;
-                            bytesUsed = inBytesLen;
-                            message = "";
-                            return false;
+                            // The end of the bad frame is reached, so the next frame starts here
+                            nBytesSoFar = 0;
+                            bytesUsed++;
+                            continue;
                         }
 
                         message = Encoding.ASCII.GetString(bytesSoFar, 0, messageLen);

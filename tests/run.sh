@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds everything and runs the tests under Mono (in a virtual display for the form tests).
+# Prints "N passed, N failed" and fails when the build or a test fails.
+set -eu
+cd "$(dirname "$0")/.."
+dotnet build CyviNo.slnx -nologo -v q
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+log=$(mktemp)
+set +e
+xvfb-run -a mono "$runner" tests/CyviNo.Tests/bin/Debug/net48/CyviNo.Tests.dll -noshadow 2>&1 | tee "$log"
+status=${PIPESTATUS[0]}
+set -e
+summary=$(grep -E "Total: [0-9]+" "$log" | tail -n 1)
+rm -f "$log"
+total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+skipped=$(echo "$summary" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
+[ -n "$summary" ] && [ "$status" -eq 0 ] && [ "$failed" -eq 0 ] && [ "$errors" -eq 0 ]
