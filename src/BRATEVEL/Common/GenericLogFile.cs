@@ -225,6 +225,27 @@ namespace BRATEVEL.Common
             textBox.ScrollToCaret();
         }
 
+        /// <summary>
+        /// Writes the lines the text box output holds to a file; a failure is shown to the user.
+        /// </summary>
+        public void ExportActivityLogFile(string path, LanguageStrings languageStrings, Form owner)
+        {
+            try
+            {
+                string[] lines;
+                lock (_lock)
+                {
+                    lines = _textBoxLines.ToArray();
+                }
+
+                File.WriteAllLines(path, lines);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(owner, ex.Message, languageStrings.GenericTranslate("Warning"));
+            }
+        }
+
         private void OpenFile(DateTime nowUtc)
         {
             if (_writer != null)
