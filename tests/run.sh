@@ -6,12 +6,15 @@ cd "$(dirname "$0")/.."
 dotnet build CyviNo.slnx -nologo -v q
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 log=$(mktemp)
+# The forms keep their data in a folder of this run's own; no sound card: sounds go to the null device
+export XDG_DATA_HOME=$(mktemp -d)
+[ -e /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/stubs/asound-null.conf"
 set +e
 xvfb-run -a mono "$runner" tests/CyviNo.Tests/bin/Debug/net48/CyviNo.Tests.dll -noshadow 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -n 1)
-rm -f "$log"
+rm -rf "$log" "$XDG_DATA_HOME"
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')

@@ -497,20 +497,20 @@ namespace CyviNo
 
         private String TranslateMainForm(String Tag)
         {
-            return _languageStrings.Translate(CyviNo.LTPMainForm + Tag);
+            return _languageStrings.Translate(LTPMainForm + Tag);
         }
 
         private String TranslateMainTab(String Tag)
         {
-            return _languageStrings.Translate(CyviNo.LTPMainTab + Tag);
+            return _languageStrings.Translate(LTPMainTab + Tag);
         }
         private String TranslateClientSettingsTab(String Tag)
         {
-            return _languageStrings.Translate(CyviNo.LTPClientSettingsTab + Tag);
+            return _languageStrings.Translate(LTPClientSettingsTab + Tag);
         }
         private String TranslateAdministratorTab(String Tag)
         {
-            return _languageStrings.Translate(CyviNo.LTPAdministratorTab + Tag);
+            return _languageStrings.Translate(LTPAdministratorTab + Tag);
         }
         private String GenericTranslate(String Tag)
         {
@@ -647,8 +647,8 @@ namespace CyviNo
             NotSamplingLabel.Text = TranslateMainTab("notSampling");
             NoDirectionLabel.Text = TranslateMainTab("noDirection");
             TotalFlashesLabel.Text = TranslateMainTab("totalFlashes");
-            this.SystemStatusGroupBox.Text = this.SystemStatus.FormCaptionString(_languageStrings);
-            this.SystemStatusLightLabel.Text = this.SystemStatus.FormCaptionString(_languageStrings);
+            this.SystemStatusGroupBox.Text = SystemStatus.FormCaptionString(_languageStrings);
+            this.SystemStatusLightLabel.Text = SystemStatus.FormCaptionString(_languageStrings);
             this.ViewSystemStatusStatusButton.Text = TranslateMainTab("viewMore");
             this.ConnectionLightLabel.Text = TranslateMainTab("connection");
             this.ActivityLogClearButton.Text = TranslateMainTab("clear");

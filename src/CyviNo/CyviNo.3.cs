@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using BRATEVEL.Lib.CommandLineOptions;
-using BRATEVEL.Lib.Database;
 using BRATEVEL.BTD.Common;
 using BRATEVEL.BTD.Server;
 using CyviNo.Properties;

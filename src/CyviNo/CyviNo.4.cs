@@ -12,15 +12,10 @@ using System.Globalization;
 using System.Linq;
 using System.Media;
 
-using BRATEVEL.BTD.ThreeColumnView;
-using BRATEVEL.BTD.Mapping;
 using BRATEVEL.BTD.NetworkSettings;
-using BRATEVEL.BTD.AmberOut;
 using BRATEVEL.BTD.Server;
 
-using AlertCoreLight;
 using Microsoft.Win32;
-using cyvino;
 
 using BRATEVEL.BTD.Common;
 

@@ -13,7 +13,6 @@ using BRATEVEL.BTD.Common;
 using CyviNo;
 using BRATEVEL.BTD.NetworkSettings;
 using BRATEVEL.BTD.Server;
-using BRATEVEL.BTD.UDP_Service;
 using CyviNo.Properties;
 
 using System.Reflection;      // For the application build date
@@ -1060,8 +1059,8 @@ namespace CyviNo
 					XMLClientSettingsOld xmlFile = new XMLClientSettingsOld(oldXMLPath);
 					xmlFile.Read(ref localClientConfiguration);
 					// And set the new variables to match the old ones with new information
-					clientConfiguration.AutoAdministratorEnabled = false;
-					clientConfiguration.AdminPasswordHash = "";
+					localClientConfiguration.AutoAdministratorEnabled = false;
+					localClientConfiguration.AdminPasswordHash = "";
 					xMLSettingsMigrated = true;
 				}
 				if (File.Exists(oldIniPath) && !File.Exists(IniFilePath()))

@@ -20,7 +20,7 @@ namespace CyviNo
         private void InitializeComponent()
         {
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CyviNo.CyviNo));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::CyviNo.CyviNo));
 			this.SoftwareDebugTextBox = new System.Windows.Forms.TextBox();
 			this.MainTabControl = new System.Windows.Forms.TabControl();
 			this.MainTabPage = new System.Windows.Forms.TabPage();

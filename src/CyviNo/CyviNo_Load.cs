@@ -5,9 +5,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using BRATEVEL.Lib.CommandLineOptions;
-using BRATEVEL.Lib.Database;
 using BRATEVEL.BTD.Common;
+using BRATEVEL.Common;
 using CyviNo.Properties;
 using BRATEVEL.BTD.Server;
 using System.Security.Permissions;
@@ -183,6 +182,7 @@ namespace CyviNo
             // language, because each step reads values set by the step before it.
             DBSetPaths();
             SetDefaultClientUserSettings();
+            CheckDataPathsMove();     //Moves the old settings into the new folder before they are read
             IniReadSettings();   //basic set done first before initing socket deps
             SetupSwDebugLogging();
             SelectStartupLanguage();        //Initially sets clientConfiguration.Language to current UI culture

@@ -310,7 +310,7 @@ namespace CyviNo
         public void LoadBlankMap()
         {
             Console.WriteLine("Blank map loaded");
-            _flashMapPictureBox.Image = CyviNo.Properties.Resources.BlankMap;
+            _flashMapPictureBox.Image = global::CyviNo.Properties.Resources.BlankMap;
             // The Tag tells callers whether a real map ("Map") or the placeholder ("Blank") is
             // showing.
             _flashMapPictureBox.Tag = "Blank";

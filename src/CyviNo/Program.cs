@@ -83,7 +83,7 @@ namespace CyviNo
                 else
                 {
                     // Run the application
-                    Application.Run(new CyviNo.CyviNo(Suffix));
+                    Application.Run(new global::CyviNo.CyviNo(Suffix));
                 }
             }
         }
