@@ -122,4 +122,59 @@ namespace CyviNo.Tests
             Form.Dispose();
         }
     }
+
+    /// <summary>
+    /// The stand-in server (stubs/BTDServerStub) on free loopback ports, fed flashes through its
+    /// standard input; its output lines are kept.
+    /// </summary>
+    internal sealed class StubServer : IDisposable
+    {
+        public readonly int Port = FreePort();
+        public readonly List<string> Output = new List<string>();
+        private readonly Process _process;
+
+        public StubServer(string arguments = "")
+        {
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/BTDServerStub/bin/Debug/net48/BTDServerStub.exe"));
+            _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + Port + " --broadcast-port " + FreePort() + " " + arguments)
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+            });
+            _process.OutputDataReceived += (s, e) => { lock (Output) { Output.Add(e.Data); } };
+            _process.BeginOutputReadLine();
+        }
+
+        /// <summary>
+        /// A line of the stand-in's flash input, e.g. "500 90".
+        /// </summary>
+        public void Send(string line)
+        {
+            _process.StandardInput.WriteLine(line);
+            _process.StandardInput.Flush();
+        }
+
+        public bool Logged(string text)
+        {
+            lock (Output)
+            {
+                return Output.Exists(line => line != null && line.Contains(text));
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            _process.Kill();
+            _process.Dispose();
+        }
+    }
 }
