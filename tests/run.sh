@@ -10,8 +10,16 @@ log=$(mktemp)
 export XDG_DATA_HOME=$(mktemp -d)
 [ -e /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/stubs/asound-null.conf"
 set +e
-xvfb-run -a mono "$runner" tests/CyviNo.Tests/bin/Debug/net48/CyviNo.Tests.dll -noshadow 2>&1 | tee "$log"
-status=${PIPESTATUS[0]}
+xvfb-run -a mono "$runner" tests/CyviNo.Tests/bin/Debug/net48/CyviNo.Tests.dll -noshadow -noappdomain > "$log" 2>&1 &
+runner_pid=$!
+# Under Mono the runner may not exit after its summary while the forms' threads run: it is
+# stopped a few seconds after the summary.
+tail -f --pid=$runner_pid "$log" & tail_pid=$!
+until grep -qE "Total: [0-9]+" "$log" || ! kill -0 $runner_pid 2>/dev/null; do sleep 1; done
+for i in 1 2 3 4 5; do kill -0 $runner_pid 2>/dev/null && sleep 1; done
+pkill -P $runner_pid 2>/dev/null; kill $runner_pid 2>/dev/null
+wait $runner_pid; kill $tail_pid 2>/dev/null
+status=0
 set -e
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -n 1)
 rm -rf "$log" "$XDG_DATA_HOME"

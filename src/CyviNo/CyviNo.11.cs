@@ -26,7 +26,7 @@ namespace CyviNo
 
         /// <summary>
         /// The form's heartbeat, once a second: lamps, status strip, timeouts, snooze counts, log
-        /// files, replay, module info requests and the automatic administrator login.
+        /// files, the map, replay, module info requests and the automatic administrator login.
         /// </summary>
         /// <param name="sender">The timer</param>
         /// <param name="e">Event parameters</param>
@@ -41,6 +41,8 @@ namespace CyviNo
             LogFileChecks();
             CheckNetworkDialog();
             CheckClearFlashCounts();
+            // The map is checked regularly, so map settings changed or put back take effect.
+            CheckMapFile();
 
             UpdateConnectionStatus();
             CheckSystemStatus(statusLampsToggle);
@@ -158,7 +160,8 @@ namespace CyviNo
 
             if (!ReplayCurrentTime.Equals(default(DateTime)))
             {
-                ReplayTimeLabel.Text = PCTime().ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                // The label has room beside the speed buttons for the time of day only.
+                ReplayTimeLabel.Text = PCTime().ToLongTimeString();
             }
         }
 
@@ -477,7 +480,8 @@ namespace CyviNo
 
         /// <summary>
         /// Shows whether the BTD is sampling (operating mode 1): the NOT SAMPLING banner over the
-        /// flash map, the start and stop buttons, the FTU test banner, and the admin tab status.
+        /// flash map, the start and stop buttons, the FTU test banner and progress bar (which the
+        /// FTU test sequence steps), and the admin tab status.
         /// </summary>
         private void CheckBTDOperatingMode()
         {
@@ -485,6 +489,7 @@ namespace CyviNo
 
             NotSamplingLabel.Visible = BTDConnected && !sampling;
             FTUTestLabel.Visible = _fTUTestMode;
+            progressBarFTUTest.Visible = _fTUTestMode;
             StartBTDSamplingButton.Enabled = !sampling;
             StopBTDSamplingButton.Enabled = sampling;
 

@@ -1142,6 +1142,9 @@ namespace CyviNo
         /// <param name="e">Event parameters</param>
         private void HideBratevelTabButton_Click(object sender, EventArgs e)
         {
+            // Mono throws when the selected page is removed while its button has the focus, so
+            // the main tab is chosen first.
+            MainTabControl.SelectedTab = MainTabPage;
             MainTabControl.TabPages.Remove(this.BratevelTabPage);
         }
 

@@ -51,12 +51,12 @@ namespace CyviNo
 			{
 				// The Run value under HKCU starts the client at logon for this user only. The
 				// stored path is the current executable, so after a move it has to be saved again.
-				Microsoft.Win32.RegistryKey Reg4 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+				Microsoft.Win32.RegistryKey Reg4 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 				Reg4.SetValue("Lightning Works Client", curAssemblyName);
 			}
 			else
 			{
-				Microsoft.Win32.RegistryKey Reg4 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+				Microsoft.Win32.RegistryKey Reg4 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 				// false means a missing value is not an error, so turning auto-start off twice
 				// does no harm.
 				Reg4.DeleteValue("Lightning Works Client", false);

@@ -959,7 +959,7 @@ namespace CyviNo
 
         private void TempTestButton_Click(object sender, EventArgs e)
         {
-            UTFIniFile utfIniFile = new UTFIniFile(@"d:\temp\TestUTFIni.ini", Encoding.UTF8);
+            UTFIniFile utfIniFile = new UTFIniFile(Path.Combine(Path.GetTempPath(), "TestUTFIni.ini"), Encoding.UTF8);
             utfIniFile.Flush();
         }
     }

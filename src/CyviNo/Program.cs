@@ -75,7 +75,7 @@ namespace CyviNo
             using (var mutex = new Mutex(false, @"Global\" + Path.GetFileName(Application.ExecutablePath) + Suffix))
             {
                 // if we failed to get a handle, another instance exists
-                if (!mutex.WaitOne(TimeSpan.Zero, false))
+                if (!mutex.WaitOne(TimeSpan.Zero, false) || !LockInstanceFile(Path.GetFileName(Application.ExecutablePath) + Suffix))
                 {
                     // Show the error message
                     MessageBox.Show("Lighting Works instance already running." + Environment.NewLine + "Exiting application.", "Lightning Works");
@@ -85,6 +85,28 @@ namespace CyviNo
                     // Run the application
                     Application.Run(new global::CyviNo.CyviNo(Suffix));
                 }
+            }
+        }
+
+        // Kept open while the instance runs, so its lock lasts as long as the instance
+        private static FileStream _instanceLockFile;
+
+        /// <summary>
+        /// Mono's named mutexes are seen by their own process only, so there a lock on a file named
+        /// like the mutex, in the temporary folder, finds another instance.
+        /// </summary>
+        /// <returns>False when another instance holds the lock</returns>
+        private static bool LockInstanceFile(string name)
+        {
+            try
+            {
+                _instanceLockFile = new FileStream(Path.Combine(Path.GetTempPath(), name + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                _instanceLockFile.Lock(0, 1);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 

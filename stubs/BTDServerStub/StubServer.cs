@@ -330,7 +330,7 @@ namespace BTDServerStub
                     {
                         _maxClients = _defaultMaxClients;
                     }
-                    else if (fields.Length == 2 && int.TryParse(fields[1], NumberStyles.Integer, Inv, out maxClients) &&
+                    else if (fields.Length <= 4 && int.TryParse(fields[1], NumberStyles.Integer, Inv, out maxClients) &&
                              maxClients >= 0)
                     {
                         _maxClients = maxClients;

@@ -135,7 +135,7 @@ namespace CyviNo.Tests
 
         public StubServer(string arguments = "")
         {
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+            string exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(StubServer).Assembly.Location),
                 "../../../../../stubs/BTDServerStub/bin/Debug/net48/BTDServerStub.exe"));
             _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" --port " + Port + " --broadcast-port " + FreePort() + " " + arguments)
             {
