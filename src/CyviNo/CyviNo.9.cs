@@ -172,6 +172,7 @@ namespace CyviNo
             CommandTableAdd("OFFSET:", 1, CmdOFFSET);
             CommandTableAdd("SEARCHING", 0, CmdSEARCHING);
             CommandTableAdd("MODULE-INFO", 5, CmdMODULEINFO);
+            CommandTableAdd("SERVER-VERSION", 1, CmdSERVERVERSION);
         }
 
         private void CommandTableAdd(string CommandText, int NParams, CmdHandler CmdHandler)
@@ -760,6 +761,12 @@ namespace CyviNo
             //Time to go for the next item
             nextModuleInfoToGet++;
             nextModuleInfoReplyPending = false;
+            return true;
+        }
+
+        private bool CmdSERVERVERSION(string[] splitStrings)
+        {
+            _swDebugLogFile.Write("Server version: " + splitStrings[1], 4);
             return true;
         }
 
