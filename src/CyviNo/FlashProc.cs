@@ -33,9 +33,6 @@ namespace CyviNo
         // Size in pixels of the mark drawn for a flash
         private const int FlashMarkSize = 8;
 
-        // How often the map is redrawn while flashes are shown, so they fade and the counts drop
-        private const int FadeIntervalMilliseconds = 1000;
-
         private readonly CyviNo _form;
 
         // Flashes not yet older than the flash display time
@@ -70,9 +67,6 @@ namespace CyviNo
         private readonly GraphicsPath[,] _regionPaths = new GraphicsPath[3, Directions];
         private readonly PointF[,] _regionCentres = new PointF[3, Directions];
 
-        // Redraws the map while flashes are shown
-        private readonly Timer _fadeTimer = new Timer();
-
         /// <summary>
         /// Creates the flash processing for the main form's flash map and count labels
         /// </summary>
@@ -80,8 +74,6 @@ namespace CyviNo
         public FlashProc(CyviNo form)
         {
             _form = form;
-            _fadeTimer.Interval = FadeIntervalMilliseconds;
-            _fadeTimer.Tick += FadeTimer_Tick;
         }
 
         /// <summary>
@@ -136,7 +128,6 @@ namespace CyviNo
         public void AddFlash(CyviNo.FlashInfoStruct flash)
         {
             _flashes.Add(flash);
-            _fadeTimer.Start();
             _form.FlashMapPictureBox.Invalidate();
         }
 
@@ -146,7 +137,6 @@ namespace CyviNo
         public void ClearFlashHistory()
         {
             _flashes.Clear();
-            _fadeTimer.Stop();
             _form.FlashMapPictureBox.Invalidate();
         }
 
@@ -319,10 +309,6 @@ namespace CyviNo
         private void CountFlashes(DateTime now, TimeSpan displayTime, bool dfFitted)
         {
             _flashes.RemoveAll(f => now - FlashTime(f) > displayTime);
-            if (_flashes.Count == 0)
-            {
-                _fadeTimer.Stop();
-            }
 
             Array.Clear(_regionCounts, 0, _regionCounts.Length);
             int[] totals = new int[3];
@@ -504,16 +490,6 @@ namespace CyviNo
         {
             double radians = bearing * Math.PI / 180.0;
             return new PointF((float)(centre + radius * Math.Sin(radians)), (float)(centre - radius * Math.Cos(radians)));
-        }
-
-        private void FadeTimer_Tick(object sender, EventArgs e)
-        {
-            if (_form.IsDisposed)
-            {
-                _fadeTimer.Stop();
-                return;
-            }
-            _form.FlashMapPictureBox.Invalidate();
         }
     }
 }
