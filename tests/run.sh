@@ -19,7 +19,6 @@ until grep -qE "Total: [0-9]+" "$log" || ! kill -0 $runner_pid 2>/dev/null; do s
 for i in 1 2 3 4 5; do kill -0 $runner_pid 2>/dev/null && sleep 1; done
 pkill -P $runner_pid 2>/dev/null; kill $runner_pid 2>/dev/null
 wait $runner_pid; kill $tail_pid 2>/dev/null
-status=0
 set -e
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -n 1)
 rm -rf "$log" "$XDG_DATA_HOME"
@@ -28,4 +27,4 @@ failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 skipped=$(echo "$summary" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
 echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
-[ -n "$summary" ] && [ "$status" -eq 0 ] && [ "$failed" -eq 0 ] && [ "$errors" -eq 0 ]
+[ -n "$summary" ] && [ "$failed" -eq 0 ] && [ "$errors" -eq 0 ]

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using BRATEVEL.BTD.Common;
 using Xunit;
+using static CyviNo.Tests.FormHarness;
 using LWC = CyviNo.CyviNo;
 
 namespace CyviNo.Tests
@@ -13,42 +15,22 @@ namespace CyviNo.Tests
     /// </summary>
     public class AdminTabTests
     {
-        private static FormHarness Connect(StubServer stub)
-        {
-            // The map server is a closed loopback port.
-            var h = new FormHarness(stub.Port, "[Mapping]\r\nGoogleServerURL=http://127.0.0.1:9\r\n");
-            Assert.True(h.WaitFor(() => h.Form.AppState == LWC.AppStates.CONNECTED && h.Form.BTDConnected, 20000));
-            return h;
-        }
-
-        // Chooses the Administrator tab and types the password into the login dialog.
-        private static void Login(FormHarness h, string password)
-        {
-            h.OnDialog = d =>
-            {
-                d.Controls.Find("PasswordTextBox", true)[0].Text = password;
-                ((Button)d.AcceptButton).PerformClick();
-            };
-            h.Form.MainTabControl.SelectedTab = h.Form.AdministratorTabPage;
-        }
-
         private static FormHarness ConnectAsAdmin(StubServer stub)
         {
-            FormHarness h = Connect(stub);
-            Login(h, "admin");
-            Assert.True(h.WaitFor(() => h.Form.adminEnabled));
+            FormHarness h = Connected(stub);
+            h.LogInAsAdmin();
             return h;
         }
 
         private static LWC.BTDInfoStruct Config(FormHarness h) => h.Get<LWC.BTDInfoStruct>("btdConfiguration");
 
-        private static bool Shown(FormHarness h, string text, int times = 1) => h.WaitFor(() => h.Messages.Count(m => m.Contains(text)) >= times);
+        private static bool Shown(FormHarness h, string text, int times = 1) => WaitFor(() => h.Messages.Count(m => m.Contains(text)) >= times);
 
         // Clicks once the command sequence before has finished (the tab's groups are greyed out
         // while one runs).
         private static void Click(FormHarness h, Button button)
         {
-            Assert.True(h.WaitFor(() => h.Form.RelayTestGroupBox.Enabled));
+            Assert.True(WaitFor(() => h.Form.RelayTestGroupBox.Enabled));
             button.PerformClick();
         }
 
@@ -56,51 +38,61 @@ namespace CyviNo.Tests
         public void LoginRefusesAWrongPasswordAutoAdministratorLogsInAgainAndLogOff()
         {
             using (var stub = new StubServer())
-            using (FormHarness h = Connect(stub))
+            using (FormHarness h = Connected(stub))
             {
-                Login(h, "wrong");
+                h.LogIn("wrong");
                 Assert.True(Shown(h, "Login Failed"));
                 Assert.False(h.Form.AdministratorTabPage.Enabled);
 
-                Login(h, "admin");
-                Assert.True(h.WaitFor(() => h.Form.MainTabControl.SelectedTab == h.Form.AdministratorTabPage && h.Form.AdministratorTabPage.Enabled));
+                h.LogIn("admin");
+                Assert.True(WaitFor(() => h.Form.MainTabControl.SelectedTab == h.Form.AdministratorTabPage && h.Form.AdministratorTabPage.Enabled));
 
                 // Auto Administrator logs in again by itself when the connection comes back.
                 var f = h.Form;
                 f.AutoAdministratorEnableCheckBox.Checked = true;
                 f.AllowConnectCheckBox.Checked = false;
-                Assert.True(h.WaitFor(() => f.AppState != LWC.AppStates.CONNECTED && !f.adminEnabled));
-                h.WaitFor(() => false, 1500);
+                Assert.True(WaitFor(() => f.AppState != LWC.AppStates.CONNECTED && !f.adminEnabled));
+                WaitFor(() => false, 1500);
                 f.AllowConnectCheckBox.Checked = true;
-                Assert.True(h.WaitFor(() => f.adminEnabled, 20000));
+                Assert.True(WaitFor(() => f.adminEnabled, 20000));
                 Assert.Single(h.Messages);
 
                 f.MainTabControl.SelectedTab = f.AdministratorTabPage;
                 f.AdministratorLogOffButton.PerformClick();
                 Assert.False(f.AdministratorTabPage.Enabled);
-                Assert.True(h.WaitFor(() => stub.Logged("ADMIN-DISABLE")));
+                Assert.True(WaitFor(() => stub.Logged("ADMIN-DISABLE")));
             }
         }
 
         [Fact]
-        public void ChangePasswordIsConfirmedAndAWrongCurrentPasswordReported()
+        public void ChangePasswordRefusesBadNewPasswordsIsConfirmedAndAWrongCurrentPasswordReported()
         {
             using (var stub = new StubServer())
             using (FormHarness h = ConnectAsAdmin(stub))
             {
+                // The dialog keeps its new password rules (4 to 30 characters) until OK is allowed.
+                string longest = new string('a', 30);
+                var refused = new List<string>();
                 h.OnDialog = f =>
                 {
                     var d = (UserDetails)f;
                     d.CurrentPasswordTextBox.Text = "admin";
-                    d.NewPasswordTextBox.Text = d.RepeatPasswordTextBox.Text = "secret";
-                    d.OkButton.PerformClick();
+                    foreach (string[] entry in new[] { new[] { "abcd", "abce" }, new[] { "abc", "abc" }, new[] { longest + "a", longest + "a" }, new[] { longest, longest } })
+                    {
+                        d.NewPasswordTextBox.Text = entry[0];
+                        d.RepeatPasswordTextBox.Text = entry[1];
+                        d.OkButton.PerformClick();
+                        refused.Add(d.DialogResult == DialogResult.None ? d.MessageLabel.Text : "");
+                    }
                 };
                 h.Form.ChangePasswordButton.PerformClick();
                 Assert.True(Shown(h, "Password Updated OK"));
-                Assert.Equal(PasswordHash.GenerateHash("secret"), Config(h).adminPasswordHash);
+                Assert.Equal(new[] { "The new password and its repeat are not the same", "The new password must have at least 4 characters",
+                    "The new password must have at most 30 characters", "" }, refused.Take(4));
+                Assert.Equal(PasswordHash.GenerateHash(longest), Config(h).adminPasswordHash);
 
                 // "admin" is no longer the current password.
-                Assert.True(h.WaitFor(() => h.Form.AdministratorSettingsGroupBox.Enabled));
+                Assert.True(WaitFor(() => h.Form.AdministratorSettingsGroupBox.Enabled));
                 h.Form.ChangePasswordButton.PerformClick();
                 Assert.True(Shown(h, UserDetails.CurrentPasswordIncorrectTranslation(h.Get<LanguageStrings>("_languageStrings"))));
             }
@@ -169,10 +161,7 @@ namespace CyviNo.Tests
                 Assert.True(Shown(h, "The site correction factor has been changed", 2));
                 Assert.Equal(1.25f, Config(h).siteCorrection);
                 Assert.Equal(4, h.Messages.Count);
-                lock (stub.Output)
-                {
-                    Assert.Equal(2, stub.Output.Count(line => line != null && line.Contains("CMD-ASCII,0,44,")));
-                }
+                Assert.Equal(2, stub.Count("CMD-ASCII,0,44,"));
             }
         }
 
@@ -215,26 +204,26 @@ namespace CyviNo.Tests
             {
                 var f = h.Form;
                 Click(h, f.StopBTDSamplingButton);
-                Assert.True(h.WaitFor(() => f.StartBTDSamplingButton.Enabled && !f.StopBTDSamplingButton.Enabled));
+                Assert.True(WaitFor(() => f.StartBTDSamplingButton.Enabled && !f.StopBTDSamplingButton.Enabled));
                 Click(h, f.StartBTDSamplingButton);
-                Assert.True(h.WaitFor(() => !f.StartBTDSamplingButton.Enabled && f.StopBTDSamplingButton.Enabled));
+                Assert.True(WaitFor(() => !f.StartBTDSamplingButton.Enabled && f.StopBTDSamplingButton.Enabled));
 
                 Click(h, f.WarningTestButton);
-                Assert.True(h.WaitFor(() => stub.Logged("Relay test: warning True, alert False")));
+                Assert.True(WaitFor(() => stub.Logged("Relay test: warning True, alert False")));
                 Click(h, f.AlertTestButton);
-                Assert.True(h.WaitFor(() => stub.Logged("Relay test: warning True, alert True")));
+                Assert.True(WaitFor(() => stub.Logged("Relay test: warning True, alert True")));
 
-                Assert.True(h.WaitFor(() => f.RelayTestGroupBox.Enabled));
+                Assert.True(WaitFor(() => f.RelayTestGroupBox.Enabled));
                 h.Call("ResetFactoryTimeButton_Click", null, EventArgs.Empty);
                 Assert.True(Shown(h, "The time has been reset to the factory default"));
-                Assert.True(h.WaitFor(() => f.BTDTimeSyncLabel.Visible));
+                Assert.True(WaitFor(() => f.BTDTimeSyncLabel.Visible));
                 Assert.Equal(2, h.Messages.Count);
 
                 string status = null;
                 h.OnDialog = d => { status = d.Text; d.DialogResult = DialogResult.OK; };
                 f.MainTabControl.SelectedTab = f.MainTabPage;
                 f.ViewSystemStatusStatusButton.PerformClick();
-                Assert.True(h.WaitFor(() => status == "System Status"));
+                Assert.True(WaitFor(() => status == "System Status"));
             }
         }
 
@@ -249,13 +238,13 @@ namespace CyviNo.Tests
                 Click(h, f.UpdateRangeButton);
                 Click(h, f.FTUTestButton);
                 Assert.True(f.progressBarFTUTest.Visible);
-                Assert.True(h.WaitFor(() => f.RelayTestGroupBox.Enabled && f.progressBarFTUTest.Value == f.progressBarFTUTest.Maximum));
+                Assert.True(WaitFor(() => f.RelayTestGroupBox.Enabled && f.progressBarFTUTest.Value == f.progressBarFTUTest.Maximum));
                 var c = Config(h);
                 Assert.Equal(new object[] { 800, 1f, 1 }, new object[] { c.ohRange, c.siteCorrection, c.operatingMode });
                 Assert.Equal("FTU Test Mode Active", f.FTUStatusLabel.Text);
 
                 Click(h, f.FTUTestButton);
-                Assert.True(h.WaitFor(() => f.RelayTestGroupBox.Enabled && f.FTUStatusLabel.Text == "FTU Test Mode Not Active"));
+                Assert.True(WaitFor(() => f.RelayTestGroupBox.Enabled && f.FTUStatusLabel.Text == "FTU Test Mode Not Active"));
                 Assert.Equal(500, Config(h).ohRange);
                 Assert.False(f.progressBarFTUTest.Visible);
                 Assert.Single(h.Messages);

@@ -1,11 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BRATEVEL.BTD.Common;
 using Xunit;
+using static CyviNo.Tests.FormHarness;
 
 namespace CyviNo.Tests
 {
@@ -21,25 +21,13 @@ namespace CyviNo.Tests
             return time.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        private static FormHarness Connected(StubServer stub, string iniText = "")
-        {
-            var h = new FormHarness(stub.Port, iniText);
-            Assert.True(h.WaitFor(() => h.Form.AppState == global::CyviNo.CyviNo.AppStates.CONNECTED, 20000));
-            return h;
-        }
-
         /// <summary>
         /// Clicks a button on its tab, as a user does (a button on a hidden tab does not click).
         /// </summary>
         private static void Click(FormHarness h, TabPage tab, Button button)
         {
             h.Form.MainTabControl.SelectedTab = tab;
-            h.WaitFor(() => false, 300);
+            WaitFor(() => false, 300);
             button.PerformClick();
         }
 
@@ -72,7 +60,7 @@ namespace CyviNo.Tests
             using (var h = Connected(stub))
             {
                 stub.Send("500 90");
-                Assert.True(h.WaitFor(() => stub.Logged("tx all: FDATA:")));
+                Assert.True(WaitFor(() => stub.Logged("tx all: FDATA:")));
                 string file = Path.Combine(h.Folder, "export.csv");
 
                 Export(h, DateTime.Today, DateTime.Today.AddDays(1), file);
@@ -80,7 +68,7 @@ namespace CyviNo.Tests
                 h.Form.MessageHandler("READ,first line");
                 Assert.Equal(1, h.Form.ExportProgressBar.Value);
 
-                Assert.True(h.WaitFor(() => File.Exists(file)));
+                Assert.True(WaitFor(() => File.Exists(file)));
                 Assert.True(stub.Logged("READ," + Stamp(DateTime.Today) + "," + Stamp(DateTime.Today.AddDays(1))));
                 string[] lines = File.ReadAllLines(file);
                 Assert.Equal("first line", lines[0]);
@@ -103,13 +91,10 @@ namespace CyviNo.Tests
 
                 h.Messages.Clear();
                 Export(h, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-1).AddHours(1), file);
-                Assert.True(h.WaitFor(() => File.Exists(file)));
+                Assert.True(WaitFor(() => File.Exists(file)));
                 Assert.Equal("", File.ReadAllText(file));
                 Assert.Single(h.Messages, m => m.EndsWith("Data export completed " + file));
-                lock (stub.Output)
-                {
-                    Assert.Single(stub.Output, line => line != null && line.Contains(": READ,"));
-                }
+                Assert.Equal(1, stub.Count(": READ,"));
             }
         }
 
@@ -123,7 +108,7 @@ namespace CyviNo.Tests
                 stub.Send("500 90");
                 stub.Send("wait 2");
                 stub.Send("3000 45");
-                Assert.True(h.WaitFor(() => stub.Logged(",3000,45,")));
+                Assert.True(WaitFor(() => stub.Logged(",3000,45,")));
                 string[] fields;
                 lock (stub.Output)
                 {
@@ -140,9 +125,9 @@ namespace CyviNo.Tests
                 f.ReplayStopDateTimePicker.Value = first.Date;
                 Click(h, f.BratevelTabPage, f.ReplayButton);
                 Assert.Same(f.MainTabPage, f.MainTabControl.SelectedTab);
-                Assert.True(h.WaitFor(() => f.ReplayTimeLabel.Text == first.ToLongTimeString()));
+                Assert.True(WaitFor(() => f.ReplayTimeLabel.Text == first.ToLongTimeString()));
                 Assert.True(stub.Logged("READ," + Stamp(first) + "," + Stamp(first.Date.AddDays(1))));
-                h.WaitFor(() => false, 1500);
+                WaitFor(() => false, 1500);
                 f.FlashMapPictureBox.Refresh();
                 Assert.Equal("1", f.OverheadCountLabel.Text);
                 Assert.Equal("0", f.DistantCountLabel.Text);
@@ -150,9 +135,9 @@ namespace CyviNo.Tests
 
                 // Live frames are dropped while replaying.
                 stub.Send("1000 270");
-                Assert.True(h.WaitFor(() => stub.Logged(",1000,270,")));
+                Assert.True(WaitFor(() => stub.Logged(",1000,270,")));
                 f.ReplaySpeedx10RadioButton.Checked = true;
-                Assert.True(h.WaitFor(() =>
+                Assert.True(WaitFor(() =>
                 {
                     f.FlashMapPictureBox.Refresh();
                     return f.DistantCountLabel.Text == "1";
@@ -164,7 +149,7 @@ namespace CyviNo.Tests
                 Assert.False(f.ReplayingData || f.ReplayTimeLabel.Visible);
                 Assert.Equal("Replay", f.ReplayButton.Text);
                 stub.Send("2500 135");
-                Assert.True(h.WaitFor(() => f.ActivityLogTextBox.Lines.Any(line => line.Contains("25 km 135"))));
+                Assert.True(WaitFor(() => f.ActivityLogTextBox.Lines.Any(line => line.Contains("25 km 135"))));
                 f.MainTabControl.SelectedTab = f.MainTabPage;
                 f.FlashMapPictureBox.Refresh();
                 Assert.Equal("0", f.OverheadCountLabel.Text);

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BRATEVEL.BTD.Server;
 using Xunit;
@@ -16,6 +18,7 @@ namespace CyviNo.Tests
     /// The main form as the program makes it (its Load runs Init), in a data folder of its own,
     /// with English text. Message boxes it shows are recorded and answered (Yes or OK unless a
     /// reply is queued); any other dialog goes to OnDialog. Without a peer port it does not connect.
+    /// The map server is a closed loopback port unless the ini text names one.
     /// </summary>
     internal sealed class FormHarness : IDisposable
     {
@@ -33,7 +36,8 @@ namespace CyviNo.Tests
                 Application.CompanyName, Application.ProductName + "-" + suffix);
             Directory.CreateDirectory(Folder);
             File.WriteAllText(Path.Combine(Folder, Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".ini"),
-                "[Defaults]\r\nStartupLanguageName=English\r\n[LWServer]\r\nStartupDelayms=1500\r\n" + iniText);
+                "[Defaults]\r\nStartupLanguageName=English\r\n[LWServer]\r\nStartupDelayms=1500\r\n" + iniText
+                + "[Mapping]\r\nGoogleServerURL=http://127.0.0.1:9\r\n");
             _dialogTimer.Tick += (s, e) => AnswerDialogs();
             _dialogTimer.Start();
             Form = new global::CyviNo.CyviNo(suffix);
@@ -49,6 +53,54 @@ namespace CyviNo.Tests
                 server.SpecifiedServerAddress = "127.0.0.1";
                 server.ConnectionPort = peerPort;
             }
+        }
+
+        /// <summary>
+        /// A form whose peer is the stand-in server, once it is connected and the detector with it.
+        /// </summary>
+        public static FormHarness Connected(StubServer stub, string iniText = "")
+        {
+            var h = new FormHarness(stub.Port, iniText);
+            Assert.True(WaitFor(() => h.Form.AppState == global::CyviNo.CyviNo.AppStates.CONNECTED && h.Form.BTDConnected, 20000));
+            return h;
+        }
+
+        /// <summary>
+        /// Chooses the Administrator tab and types the password into the login dialog.
+        /// </summary>
+        public void LogIn(string password)
+        {
+            OnDialog = d =>
+            {
+                d.Controls.Find("PasswordTextBox", true)[0].Text = password;
+                ((Button)d.AcceptButton).PerformClick();
+            };
+            Form.MainTabControl.SelectedTab = Form.AdministratorTabPage;
+        }
+
+        /// <summary>
+        /// Logs in with the stand-in server's administrator password.
+        /// </summary>
+        public void LogInAsAdmin()
+        {
+            LogIn("admin");
+            Assert.True(WaitFor(() => Form.adminEnabled));
+        }
+
+        /// <summary>
+        /// The colour at the middle of a status lamp.
+        /// </summary>
+        public static Color Lamp(PictureBox lamp)
+        {
+            return ((Bitmap)lamp.Image).GetPixel(lamp.Image.Width / 2, lamp.Image.Height / 2);
+        }
+
+        /// <summary>
+        /// A control and every control inside it.
+        /// </summary>
+        public static IEnumerable<Control> All(Control root)
+        {
+            return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         public T Get<T>(string field)
@@ -70,7 +122,7 @@ namespace CyviNo.Tests
         /// <summary>
         /// Runs the form's messages until done is true; false after the time out.
         /// </summary>
-        public bool WaitFor(Func<bool> done, int milliseconds = 10000)
+        public static bool WaitFor(Func<bool> done, int milliseconds = 10000)
         {
             var watch = Stopwatch.StartNew();
             while (!done())
@@ -156,13 +208,26 @@ namespace CyviNo.Tests
 
         public bool Logged(string text)
         {
-            lock (Output)
+            return Count(Output, text) > 0;
+        }
+
+        public int Count(string text)
+        {
+            return Count(Output, text);
+        }
+
+        /// <summary>
+        /// How many of the lines, kept by another thread, hold the text.
+        /// </summary>
+        public static int Count(List<string> lines, string text)
+        {
+            lock (lines)
             {
-                return Output.Exists(line => line != null && line.Contains(text));
+                return lines.Count(line => line != null && line.Contains(text));
             }
         }
 
-        private static int FreePort()
+        public static int FreePort()
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
@@ -176,5 +241,22 @@ namespace CyviNo.Tests
             _process.Kill();
             _process.Dispose();
         }
+    }
+
+    /// <summary>
+    /// The X11 calls the tests make on the virtual display.
+    /// </summary>
+    internal static class X11
+    {
+        private const string Library = "libX11.so.6";
+        [DllImport(Library)] public static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport(Library)] public static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport(Library)] public static extern int XSelectInput(IntPtr display, IntPtr window, IntPtr mask);
+        [DllImport(Library)] public static extern IntPtr XInternAtom(IntPtr display, string name, bool ifExists);
+        [DllImport(Library)] public static extern int XPending(IntPtr display);
+        [DllImport(Library)] public static extern int XNextEvent(IntPtr display, long[] xEvent);
+        [DllImport(Library)] public static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [DllImport(Library)] public static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+        [DllImport(Library)] public static extern int XCloseDisplay(IntPtr display);
     }
 }

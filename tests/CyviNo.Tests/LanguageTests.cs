@@ -39,10 +39,13 @@ namespace CyviNo.Tests
             string filePath = Path.Combine(_folder, "deutsch.db");
             new LanguageStrings(filePath, _log).CreateNew();
             using (var connection = new SQLiteConnection("Data Source=" + filePath))
-            using (var command = new SQLiteCommand("UPDATE Languages SET Name = 'Deutsch'; UPDATE Strings SET Language = 'Deutsch'; "
-                + "INSERT INTO Strings VALUES ('Deutsch', 'LWC_MainTab_hello', '', 'Hallo')", connection))
+            using (var command = new SQLiteCommand("UPDATE Languages SET Name = @l; UPDATE Strings SET Language = @l; "
+                + "INSERT INTO Strings VALUES (@l, @t, '', @x)", connection))
             {
                 connection.Open();
+                command.Parameters.AddWithValue("@l", "Deutsch");
+                command.Parameters.AddWithValue("@t", "LWC_MainTab_hello");
+                command.Parameters.AddWithValue("@x", "Hallo");
                 command.ExecuteNonQuery();
             }
 

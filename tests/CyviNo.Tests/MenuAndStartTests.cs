@@ -12,6 +12,8 @@ using BRATEVEL.BTD.NetworkSettings;
 using BRATEVEL.BTD.Server;
 using BRATEVEL.XMLClientSettings;
 using Xunit;
+using static CyviNo.Tests.FormHarness;
+using static CyviNo.Tests.X11;
 using AppStates = CyviNo.CyviNo.AppStates;
 
 namespace CyviNo.Tests
@@ -54,36 +56,15 @@ namespace CyviNo.Tests
             return process;
         }
 
-        private static int Count(List<string> output, string text)
-        {
-            lock (output)
-            {
-                return output.Count(line => line.Contains(text));
-            }
-        }
-
-        private static bool Wait(Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < 30000)
-            {
-                Thread.Sleep(100);
-            }
-            return done();
-        }
-
         // Runs test with the form told to use the map stand-in (on a free port), whose requests are kept
         private static void WithMapStub(Action<FormHarness, List<string>> test)
         {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = StubServer.FreePort();
             var requests = new List<string>();
             Process map = Start(Path.Combine(Path.GetDirectoryName(typeof(MenuAndStartTests).Assembly.Location), "../../../../../stubs/MapServerStub/bin/Debug/net48/MapServerStub.exe"), "--port " + port, requests);
             try
             {
-                Assert.True(Wait(() => Count(requests, "Map server") == 1));
+                Assert.True(WaitFor(() => StubServer.Count(requests, "Map server") == 1, 30000));
                 using (var h = new FormHarness(0, "[Mapping]\r\nGoogleServerURL=http://127.0.0.1:" + port + "\r\n"))
                 {
                     test(h, requests);
@@ -96,24 +77,31 @@ namespace CyviNo.Tests
         }
 
         [Fact]
-        public void NetworkSettingsReachTheConnectionAndAreSavedWithThePreviousHost()
+        public void NetworkSettingsRefuseABadServerAddressReachTheConnectionAndAreSavedWithThePreviousHost()
         {
             using (var stub = new StubServer("--user bob --password pw"))
             using (var h = new FormHarness())
             {
+                var server = h.Get<LWServer>("_lWServer");
+                string saved = Saved(h), refused = null;
                 OnDialog<NetworkSettingsDialog>(h, d =>
                 {
                     Field<NumericUpDown>(d, "ConnectionPortNumericUpDown").Value = stub.Port;
                     d.SpecifyServerAddressCheckBox.Checked = true;
-                    d.SpecifiedServerAddressTextBox.Text = "127.0.0.1";
+                    d.SpecifiedServerAddressTextBox.Text = "no such:host";
+                    d.OkButton.PerformClick();
+                    refused = d.DialogResult + " " + d.MessageLabel.Text + " " + server.SpecifyServerAddress + " " + (Saved(h) == saved);
+                    d.SpecifiedServerAddressTextBox.Text = " 127.0.0.1 ";
                     Field<TextBox>(d, "UserNameTextBox").Text = "bob";
                     Field<TextBox>(d, "PasswordTextBox").Text = "pw";
                     d.OkButton.PerformClick();
                 });
                 h.Form.FileNetworkToolStripMenuItem.PerformClick();
-                h.Get<LWServer>("_lWServer").AllowConnect = true;
+                server.AllowConnect = true;
 
-                Assert.True(h.WaitFor(() => h.Form.AppState == AppStates.CONNECTED, 20000));
+                Assert.True(WaitFor(() => h.Form.AppState == AppStates.CONNECTED, 20000));
+                Assert.Equal("None The server address is not valid False True", refused);
+                Assert.Contains("<SpecifiedServerAddress>127.0.0.1</SpecifiedServerAddress>", Saved(h));
                 Assert.Contains("<ConnectionPort>" + stub.Port + "</ConnectionPort>", Saved(h));
                 Assert.Contains("<Name>BTD200-1</Name>", Saved(h));
             }
@@ -125,13 +113,13 @@ namespace CyviNo.Tests
             WithMapStub((h, requests) =>
             {
                 h.Form.MessageHandler(MainFormTests.BTDConfig);
-                Assert.True(h.WaitFor(() => Count(requests, "center=51.5,-2.75&zoom=9&maptype=terrain&size=367x367") == 1));
+                Assert.True(WaitFor(() => StubServer.Count(requests, "center=51.5,-2.75&zoom=9&maptype=terrain&size=367x367") == 1));
                 Assert.Contains("51.5,-2.75,70000,English,,terrain", File.ReadAllText(Path.Combine(h.Folder, "Map Files", "Cache Index.txt")));
 
                 h.Form.MessageHandler("LOCATION,52,-2");
                 h.Form.MessageHandler("LOCATION,51.5,-2.75");
-                h.WaitFor(() => false, 1000);
-                Assert.Equal(2, Count(requests, "GET"));
+                WaitFor(() => false, 1000);
+                Assert.Equal(2, StubServer.Count(requests, "GET"));
                 Assert.Equal("Map", h.Form.FlashMapPictureBox.Tag);
             });
         }
@@ -160,13 +148,13 @@ namespace CyviNo.Tests
                 });
                 h.Form.FileMappingToolStripMenuItem.PerformClick();
 
-                Assert.True(h.WaitFor(() => Count(requests, "zoom=8&maptype=roadmap&size=183x183&scale=2&language=de&region=uk") == 1));
+                Assert.True(WaitFor(() => StubServer.Count(requests, "zoom=8&maptype=roadmap&size=183x183&scale=2&language=de&region=uk") == 1));
                 Assert.False(roadmapCachedAfterDelete);
                 Assert.Equal(0, filesAfterClear);
                 // Cancel: the old settings are back and the map is fetched again with them
                 Assert.Equal("", h.Get<Mapping>("_mapping").RegionCode);
                 Assert.Equal("terrain", h.Get<ClientUserSettings>("clientConfiguration").MapType);
-                Assert.True(h.WaitFor(() => Count(requests, "maptype=terrain") == 2 && "Map".Equals(h.Form.FlashMapPictureBox.Tag)));
+                Assert.True(WaitFor(() => StubServer.Count(requests, "maptype=terrain") == 2 && "Map".Equals(h.Form.FlashMapPictureBox.Tag)));
 
                 OnDialog<MappingDialog>(h, d =>
                 {
@@ -204,9 +192,8 @@ namespace CyviNo.Tests
         public void ExitSendsDisconnectAndClosesUnlessAnFtuCloseIsCancelled()
         {
             using (var stub = new StubServer())
-            using (var h = new FormHarness(stub.Port))
+            using (var h = Connected(stub))
             {
-                Assert.True(h.WaitFor(() => h.Form.AppState == AppStates.CONNECTED, 20000));
                 h.Set("_fTUTestMode", true);
                 h.Replies.Enqueue(DialogResult.Cancel);
                 h.Form.FileExitToolStripMenuItem.PerformClick();
@@ -216,15 +203,9 @@ namespace CyviNo.Tests
                 h.Set("_fTUTestMode", false);
                 h.Form.FileExitToolStripMenuItem.PerformClick();
                 Assert.True(h.Form.IsDisposed);
-                Assert.True(h.WaitFor(() => stub.Logged(": DISCONNECT")));
+                Assert.True(WaitFor(() => stub.Logged(": DISCONNECT")));
             }
         }
-
-        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11.so.6")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
-        [DllImport("libX11.so.6")] private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
-        [DllImport("libX11.so.6")] private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
-        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
 
         // How many top level windows of the display (other processes' too) have this title
         private static int Windows(IntPtr display, string title)
@@ -247,19 +228,19 @@ namespace CyviNo.Tests
             try
             {
                 // Opening the display can fail for a moment
-                Assert.True(Wait(() => (display = XOpenDisplay(IntPtr.Zero)) != IntPtr.Zero));
+                Assert.True(WaitFor(() => (display = XOpenDisplay(IntPtr.Zero)) != IntPtr.Zero, 30000));
                 foreach (string suffix in suffixes)
                 {
                     string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Bratevel", "Lightning Works Client-" + suffix);
                     File.WriteAllText(Directory.CreateDirectory(folder).FullName + "/Lightning Works Client.ini", "[Defaults]\r\nStartupLanguageName=English\r\n");
                     started.Add(Start(exe, "/I:" + suffix, new List<string>()));
-                    Assert.True(Wait(() => windows("Lightning Works - " + suffix) == 1 && File.Exists(folder + "/Lightning Works Client Settings.xml")));
+                    Assert.True(WaitFor(() => windows("Lightning Works - " + suffix) == 1 && File.Exists(folder + "/Lightning Works Client Settings.xml"), 30000));
                 }
                 foreach (string arguments in new[] { "/X:2", "/I:2 /I:3", "/i:" + suffixes[0] })
                 {
                     started.Add(Start(exe, arguments, new List<string>()));
                 }
-                Assert.True(Wait(() => windows("Program Initialisation") == 2 && windows("Lightning Works") == 1));
+                Assert.True(WaitFor(() => windows("Program Initialisation") == 2 && windows("Lightning Works") == 1, 30000));
                 Thread.Sleep(2000);
                 Assert.Equal(1, windows("Lightning Works"));
                 Assert.Equal(1, windows("Lightning Works - " + suffixes[0]));
