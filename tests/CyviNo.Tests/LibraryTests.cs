@@ -87,6 +87,51 @@ namespace CyviNo.Tests
         }
 
         [Fact]
+        public void LWServerFollowsOnlyTheBroadcastsOfTheServerThatAcceptedItsLogin()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var otherListener = new TcpListener(IPAddress.Parse("127.0.0.2"), port);
+            otherListener.Start();
+            File.WriteAllText(Path.Combine(_folder, "t.ini"), "[LWServer]\r\nStartupDelayms=0\r\nUDPPollTimems=50\r\nServerConnectingTimeoutSecs=1\r\n");
+            var server = new LWServer("TEST", new GenericLogFile(), () => true, message => { }, () => { }, () => { });
+            server.IniReadSettings(new IniFile(Path.Combine(_folder, "t.ini")));
+            server.BroadcastPort = StubServer.FreePort();
+            server.ConnectionPort = port;
+            server.StartServerHandler();
+
+            using (var serverUdp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (var otherUdp = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
+            {
+                Func<UdpClient, bool> announce = udp =>
+                    udp.Send(Encoding.ASCII.GetBytes("BTD-200"), 7, new IPEndPoint(IPAddress.Loopback, server.BroadcastPort)) > 0;
+                Assert.True(FormHarness.WaitFor(() => announce(serverUdp) && listener.Pending()));
+                using (listener.AcceptTcpClient())
+                {
+                    // As the form does when the server accepts the login
+                    server.ServerConnectAccepted();
+                }
+
+                // No configuration follows, so the connection is dropped and the next broadcast is awaited
+                Assert.True(FormHarness.WaitFor(() => server.WaitingForBroadcast));
+                for (int i = 0; i < 10; i++)
+                {
+                    announce(otherUdp);
+                    Thread.Sleep(100);
+                }
+
+                Thread.Sleep(500);
+                Assert.False(otherListener.Pending());
+                Assert.True(FormHarness.WaitFor(() => announce(serverUdp) && listener.Pending()));
+            }
+
+            server.AllowConnect = false;
+            listener.Stop();
+            otherListener.Stop();
+        }
+
+        [Fact]
         public void XMLClientSettingsWriteThenReadGivesTheSameSettings()
         {
             string hash = Convert.ToBase64String(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });

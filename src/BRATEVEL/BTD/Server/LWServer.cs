@@ -139,6 +139,7 @@ namespace BRATEVEL.BTD.Server
         private Action _invokeServerDisconnected;
         private Action _restartGetModuleInfos;
         private readonly object serverStateLock = new object();
+        private readonly object serverWriteLock = new object();
 
         public LWServer(string clientType, GenericLogFile SwDebugLogFile, Func<bool> writeNetworkSettings,
             Action<string> handleMessageFromServer, Action invokeServerDisconnected, Action restartGetModuleInfos)
@@ -295,7 +296,13 @@ namespace BRATEVEL.BTD.Server
                             swDebugLogFile.Write(
                                 "Server Rx UDP from: " + _serverUseAddress + ": " + broadcastMessage,
                                 (ushort)EventType.EventDetail.Cls1);
-                            if (broadcastMessage.StartsWith("BTD-200"))
+                            // Once a server has accepted the login, only broadcasts from its address are followed.
+                            XMLClientSettings.GoodHost knownHost = PreviousHosts.Find(goodHost => !goodHost.SpecifyServerAddress &&
+                                goodHost.BroadcastPort == _networkSettings._broadcastPort &&
+                                goodHost.ConnectionPort == _networkSettings._connectionPort);
+                            if (broadcastMessage.StartsWith("BTD-200") && (knownHost == null ||
+                                    string.IsNullOrEmpty(knownHost.SpecifiedServerAddress) ||
+                                    knownHost.SpecifiedServerAddress == _serverUseAddress))
                             {
                                 break;
                             }
@@ -754,11 +761,13 @@ namespace BRATEVEL.BTD.Server
                     }
 
                     if (goodHost.UserName == _networkSettings._networkUserName &&
-                        goodHost.PasswordHash == _networkSettings._networkPasswordHash)
+                        goodHost.PasswordHash == _networkSettings._networkPasswordHash &&
+                        goodHost.SpecifiedServerAddress == _serverUseAddress)
                     {
                         return;
                     }
 
+                    goodHost.SpecifiedServerAddress = _serverUseAddress;
                     goodHost.UserName = _networkSettings._networkUserName;
                     goodHost.PasswordHash = _networkSettings._networkPasswordHash;
                     WriteXMLNetworkSettings();
@@ -791,7 +800,7 @@ namespace BRATEVEL.BTD.Server
 
             PreviousHosts.Add(new XMLClientSettings.GoodHost("BTD200-" + (maxGoodHost + 1).ToString(CultureInfo.InvariantCulture),
                     _networkSettings._broadcastPort, _networkSettings._connectionPort, _networkSettings._specifyServerAddress,
-                    _networkSettings._specifiedServerAddress, _networkSettings._networkUserName, _networkSettings._networkPasswordHash));
+                    _serverUseAddress, _networkSettings._networkUserName, _networkSettings._networkPasswordHash));
 
             WriteXMLNetworkSettings();
         }
@@ -844,8 +853,12 @@ namespace BRATEVEL.BTD.Server
             NetworkStream ns = clientSocket.GetStream();
             ns.WriteTimeout = 200;
             swDebugLogFile.Write("Server Tx: " + (logString ?? messageString), (ushort)EventType.EventDetail.Cls2);
-            ns.Write(messageBytes, 0, messageBytes.Length);
-            ns.Flush();
+            // Commands are sent from their own tasks, so one message is written whole before the next.
+            lock (serverWriteLock)
+            {
+                ns.Write(messageBytes, 0, messageBytes.Length);
+                ns.Flush();
+            }
         }
 
         public static byte[] NetMessageEncode(string messageString)
