@@ -83,12 +83,14 @@ namespace CyviNo
             // A cancel ends the sequence without sending anything to the sensor.
             if (DFDialog.ShowDialog() == DialogResult.Cancel)
             {
+                DFDialog.Dispose();
                 SequenceFinished();
                 return;
             }
 
             DirectionFinderOffset realDFDialog = (DirectionFinderOffset)DFDialog;
             int newValue = realDFDialog.NewOffset;
+            DFDialog.Dispose();
             // The next state is set before the send, so a reply that arrives quickly is matched
             // against the new state.
             this.SetNextSequencePartWithAck(RawCommandStates.WaitingForConfigAfterSetDFOffset);

@@ -125,6 +125,7 @@ namespace CyviNo
 
                     if (d.ShowDialog() == DialogResult.Cancel)
                     {
+                        d.Dispose();
                         e.Cancel = true;
                         return;
                     }
@@ -138,6 +139,7 @@ namespace CyviNo
                     // Only the hash is kept and sent. The tab stays disabled until the server
                     // confirms and AdminEnable runs.
                     this.pendingAdminHash = PasswordHash.GenerateHash(d.ReturnedPassword);
+                    d.Dispose();
 
                     _lWServer.SendMiscCommand("ADMIN-REQUEST" + "," + this.pendingAdminHash);
 
@@ -225,11 +227,13 @@ namespace CyviNo
 
             if (d.ShowDialog() == DialogResult.Cancel)
             {
+                d.Dispose();
                 return;
             }
 
             if (d.ReturnedNewPassword == "")
             {
+                d.Dispose();
                 return;
             }
 

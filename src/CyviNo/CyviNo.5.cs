@@ -34,8 +34,14 @@ namespace CyviNo
 				saveFilePath = Dlg.FileName;
 				// The text is appended, so saving to an existing file adds to it.
 				TextOutputStream = new StreamWriter(saveFilePath, true);
-				TextOutputStream.WriteLine(ActivityLogTextBox.Text);
-				TextOutputStream.Close();
+				try
+				{
+					TextOutputStream.WriteLine(ActivityLogTextBox.Text);
+				}
+				finally
+				{
+					TextOutputStream.Close();
+				}
 			}
 		}
 
@@ -53,6 +59,7 @@ namespace CyviNo
 				// stored path is the current executable, so after a move it has to be saved again.
 				Microsoft.Win32.RegistryKey Reg4 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 				Reg4.SetValue("Lightning Works Client", curAssemblyName);
+				Reg4.Close();
 			}
 			else
 			{
@@ -60,6 +67,7 @@ namespace CyviNo
 				// false means a missing value is not an error, so turning auto-start off twice
 				// does no harm.
 				Reg4.DeleteValue("Lightning Works Client", false);
+				Reg4.Close();
 			}
 			// The save button is updated after the configuration is set, which turns it off.
 			SetStartupSaveButton();
@@ -975,8 +983,8 @@ namespace CyviNo
 			}
 			else
 			{
-				// Both branches set test mode on and call BTDSeqFTUStart; only the setup flag and
-				// log text differ.
+				// Stopping runs the FTU sequence again with the setup flag off: it sends the saved
+				// site correction and ranges, and clears test mode when it completes.
 				_fTUTestMode = true;
 				_fTUTestSettingUp = false;
 				SetLabels();

@@ -283,6 +283,7 @@ namespace CyviNo
             // Settings are written after both OK and cancel.
             WriteSettingsXML();
 
+            mappingDialog.Dispose();
             mappingDialog = null;
 
             FlashMapPictureBox.Invalidate();

@@ -279,9 +279,8 @@ namespace CyviNo
             ReplayStartDateTimePicker.Value = DateTime.Now.Date;
             ReplayStopDateTimePicker.Value = DateTime.Now.Date;
 
-            // These values replace the date-only values set just above, so the earlier assignments
-            // have no lasting effect.
-            ReplayStartDateTimePicker.Value = new DateTime(2022, 1, 18, 15, 34, 0);
+            // The replay starts at midnight today; the stop time shows 16:30.
+            ReplayStartDateTimePicker.Value = DateTime.Now.Date;
             ReplayStopDateTimePicker.Value = DateTime.Now.Date + new TimeSpan(16, 30, 0);
             SCFCalculateRadioButton.Checked = true;
             LastBTDTimeMessageTime = System.DateTime.Now;
