@@ -279,8 +279,7 @@ namespace CyviNo
             ReplayStartDateTimePicker.Value = DateTime.Now.Date;
             ReplayStopDateTimePicker.Value = DateTime.Now.Date;
 
-            // The replay starts at midnight today; the stop time shows 16:30.
-            ReplayStartDateTimePicker.Value = DateTime.Now.Date;
+            // The stop time replaces the date-only value set just above; the start stays at midnight today.
             ReplayStopDateTimePicker.Value = DateTime.Now.Date + new TimeSpan(16, 30, 0);
             SCFCalculateRadioButton.Checked = true;
             LastBTDTimeMessageTime = System.DateTime.Now;
