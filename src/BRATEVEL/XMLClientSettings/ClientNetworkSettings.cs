@@ -19,14 +19,14 @@ namespace BRATEVEL.XMLClientSettings
         public string _networkUserName;
         public string _networkPasswordHash;
 
-        public ClientNetworkSettings(int broadcastPort, int connectionPort, bool specifyServerAddress, string speicifiedServerAddress, 
+        public ClientNetworkSettings(int broadcastPort, int connectionPort, bool specifyServerAddress, string specifiedServerAddress, 
             string networkUserName, string networkPasswordHash)
         { 
             _broadcastPort = broadcastPort;
             _connectionPort = connectionPort;
 
             _specifyServerAddress = specifyServerAddress;
-            _specifiedServerAddress = speicifiedServerAddress; 
+            _specifiedServerAddress = specifiedServerAddress; 
  
             _networkUserName = networkUserName;
             _networkPasswordHash = networkPasswordHash; 

@@ -207,11 +207,11 @@ namespace BRATEVEL.XMLClientSettings
                 doc.Load(reader);
             }
 
-            XmlNode nodeList = doc.DocumentElement;
+            XmlNode rootNode = doc.DocumentElement;
 
-            ReadUserSettingsXMLVersion1(nodeList["UserSettings"], ref userSettings);
-            ReadNetworkParamsXMLVersion1(nodeList["Network"], ref networkSettings);
-            ReadPreviousHostsXMLVersion1(nodeList["PreviousHosts"], ref previousHosts);
+            ReadUserSettingsXMLVersion1(rootNode["UserSettings"], ref userSettings);
+            ReadNetworkParamsXMLVersion1(rootNode["Network"], ref networkSettings);
+            ReadPreviousHostsXMLVersion1(rootNode["PreviousHosts"], ref previousHosts);
         }
         void ReadUserSettingsXMLVersion1(XmlNode userSettingsNode, ref ClientUserSettings userSettings)
         {
@@ -254,9 +254,9 @@ namespace BRATEVEL.XMLClientSettings
         }
         void ReadPreviousHostsXMLVersion1(XmlNode previousHostsNode, ref List<GoodHost> previousHosts)
         {
-            for (int hostNodeCount = 0; hostNodeCount < previousHostsNode.ChildNodes.Count; hostNodeCount++)
+            for (int hostNodeIndex = 0; hostNodeIndex < previousHostsNode.ChildNodes.Count; hostNodeIndex++)
             {
-                XmlNode hostNode = previousHostsNode.ChildNodes[hostNodeCount];
+                XmlNode hostNode = previousHostsNode.ChildNodes[hostNodeIndex];
                 if (hostNode.Name != "Host") { continue; }
                 GoodHost host = new GoodHost();
                 host.Name = hostNode["Name"].InnerText;
@@ -477,10 +477,10 @@ namespace BRATEVEL.XMLClientSettings
             }
         }
 
-        string LocalHashEncrypt(string adminHash)
+        string LocalHashEncrypt(string passwordHash)
         {
             //assume that this is a base64 encoded sha1 hash
-            byte[] hash = Convert.FromBase64String(adminHash);
+            byte[] hash = Convert.FromBase64String(passwordHash);
             byte[] fixedBytes = BitConverter.GetBytes(HardwareIDUint());
             if (fixedBytes.Length > 0)
             {

@@ -392,7 +392,6 @@ namespace BRATEVEL.BTD.Server
                     {
                         NetworkStream ns = clientSocket.GetStream();
                         ns.ReadTimeout = 300000;
-                        int rxCount = clientSocket.ReceiveBufferSize;
                         if (!ns.DataAvailable)
                         {
                             if (!ConnectCompleted)
