@@ -28,11 +28,8 @@ namespace CyviNo
             string cmdStr;
             // Sent as the fourth comma-separated field of the command string.
             int cmdSpace = 0; // zero for BTD - non zero for LCP
-                
-            byte[] pAscii = null;
 
-            pAscii = cmd;
-            int mLen = pAscii.Length - 4;
+            int mLen = cmd.Length - 4;
 
             cmdStr = "CMD-ASCII";
             cmdStr += "," + ((int)DestinationNetID).ToString(CultureInfo.InvariantCulture);
@@ -42,7 +39,7 @@ namespace CyviNo
             // never sent, so each command reserves them and starts its payload at index 4. A
             // buffer shorter than 4 bytes makes mLen negative and Convert throws
             // ArgumentOutOfRangeException.
-            cmdStr += "," + Convert.ToBase64String(pAscii, 4, mLen);
+            cmdStr += "," + Convert.ToBase64String(cmd, 4, mLen);
 
             _lWServer.SendMiscCommand(cmdStr);
 
@@ -174,12 +171,12 @@ namespace CyviNo
             // BitConverter uses the machine's byte order, which is little-endian on the x86 and
             // x64 Windows targets of .NET Framework, so the float goes out least significant byte
             // first.
-            byte[] bt = BitConverter.GetBytes(value);
+            byte[] valueBytes = BitConverter.GetBytes(value);
 
-            commandDataBuffer[4] = bt[0];
-            commandDataBuffer[5] = bt[1];
-            commandDataBuffer[6] = bt[2];
-            commandDataBuffer[7] = bt[3];
+            commandDataBuffer[4] = valueBytes[0];
+            commandDataBuffer[5] = valueBytes[1];
+            commandDataBuffer[6] = valueBytes[2];
+            commandDataBuffer[7] = valueBytes[3];
 
             commandDataBuffer[8] = 0;
             commandDataBuffer[9] = 0;

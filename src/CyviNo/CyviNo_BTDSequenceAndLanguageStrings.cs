@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Resources;
 
 using BRATEVEL.BTD.Common;
+using BRATEVEL.Common;
 
 
 namespace CyviNo
@@ -26,7 +27,7 @@ namespace CyviNo
             // completion of the sequence.
             if (IsWaitingForAnyAck())
             {
-                _swDebugLogFile.Write("Unexpected Time message received", 4);
+                _swDebugLogFile.Write("Unexpected Time message received", (ushort)EventType.EventDetail.Error);
                 return;
             }
             switch (_bTDSequenceState)
@@ -44,7 +45,7 @@ namespace CyviNo
                     MessageBox.Show("The time has been reset to the factory default", GenericTranslate("Attention"));
                     break;
                 default:
-                    _swDebugLogFile.Write("Unexpected Time message received", 4);
+                    _swDebugLogFile.Write("Unexpected Time message received", (ushort)EventType.EventDetail.Error);
                     break;
             }
         }
@@ -55,7 +56,7 @@ namespace CyviNo
             _lastReceivedDFOffset = currentOffset;
             if (IsWaitingForAnyAck())
             {
-                _swDebugLogFile.Write("Unexpected DF Offset message received", 4);
+                _swDebugLogFile.Write("Unexpected DF Offset message received", (ushort)EventType.EventDetail.Error);
                 return;
             }
             // The sequence proceeds from the point that the E2P message came in and found the DF Offset or found that the DF Was Disabled
@@ -70,7 +71,7 @@ namespace CyviNo
                     this.ShowDFForm(_lastReceivedDFOffset);
                     break;
                 default:
-                    _swDebugLogFile.Write("Unexpected DF Offset message received", 4);
+                    _swDebugLogFile.Write("Unexpected DF Offset message received", (ushort)EventType.EventDetail.Error);
                     break;
             }
         }
@@ -79,7 +80,7 @@ namespace CyviNo
             // The state changes before the modal dialog opens, so the timeout check does not
             // abandon the sequence while the user is editing.
             this.SetNextSequencePartNoAck(RawCommandStates.WaitingForUserEnteredDFOffset);
-            Form DFDialog = new DirectionFinderOffset(this._languageStrings, this, currentValue);
+            DirectionFinderOffset DFDialog = new DirectionFinderOffset(this._languageStrings, this, currentValue);
             // A cancel ends the sequence without sending anything to the sensor.
             if (DFDialog.ShowDialog() == DialogResult.Cancel)
             {
@@ -88,8 +89,7 @@ namespace CyviNo
                 return;
             }
 
-            DirectionFinderOffset realDFDialog = (DirectionFinderOffset)DFDialog;
-            int newValue = realDFDialog.NewOffset;
+            int newValue = DFDialog.NewOffset;
             DFDialog.Dispose();
             // The next state is set before the send, so a reply that arrives quickly is matched
             // against the new state.
@@ -276,7 +276,7 @@ namespace CyviNo
         {
             if (_bTDSequenceState != RawCommandStates.Idle)
             {
-                _swDebugLogFile.Write("Server Busy sending Command to BTD", 4);
+                _swDebugLogFile.Write("Server Busy sending Command to BTD", (ushort)EventType.EventDetail.Error);
                 MessageBox.Show("Server Busy. Try again shortly", "Sending Command to BTD", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -717,8 +717,8 @@ namespace CyviNo
             // for the index to keep its meaning.
             int storeIndex = DistanceUnitsSelectorComboBox.SelectedIndex;
             DistanceUnitsSelectorComboBox.Items.Clear();
-            DistanceUnitsSelectorComboBox.Items.Add((object)GenericTranslate("Km"));
-            DistanceUnitsSelectorComboBox.Items.Add((object)GenericTranslate("Miles"));
+            DistanceUnitsSelectorComboBox.Items.Add(GenericTranslate("Km"));
+            DistanceUnitsSelectorComboBox.Items.Add(GenericTranslate("Miles"));
             DistanceUnitsSelectorComboBox.SelectedIndex = storeIndex;
             programChange = false;
             DistanceUnitsLabel.Text = TranslateClientSettingsTab("distance");
@@ -747,10 +747,10 @@ namespace CyviNo
             // points to the same sound.
             storeIndex = LocalAlertSoundComboBox.SelectedIndex;
             LocalAlertSoundComboBox.Items.Clear();
-            LocalAlertSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundThunder"));
-            LocalAlertSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundAlarmBeep"));
-            LocalAlertSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundAlarmShort"));
-            LocalAlertSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundAlarmSiren"));
+            LocalAlertSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundThunder"));
+            LocalAlertSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundAlarmBeep"));
+            LocalAlertSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundAlarmShort"));
+            LocalAlertSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundAlarmSiren"));
             LocalAlertSoundComboBox.SelectedIndex = storeIndex;
             programChange = false;
 
@@ -758,10 +758,10 @@ namespace CyviNo
 
             storeIndex = LocalWarningSoundComboBox.SelectedIndex;
             LocalWarningSoundComboBox.Items.Clear();
-            LocalWarningSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundThunder"));
-            LocalWarningSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundAlarmBeep"));
-            LocalWarningSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundAlarmShort"));
-            LocalWarningSoundComboBox.Items.Add((object)TranslateClientSettingsTab("SoundAlarmSiren"));
+            LocalWarningSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundThunder"));
+            LocalWarningSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundAlarmBeep"));
+            LocalWarningSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundAlarmShort"));
+            LocalWarningSoundComboBox.Items.Add(TranslateClientSettingsTab("SoundAlarmSiren"));
             LocalWarningSoundComboBox.SelectedIndex = storeIndex;
             programChange = false;
 

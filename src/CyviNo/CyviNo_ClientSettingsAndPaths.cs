@@ -52,22 +52,22 @@ namespace CyviNo
 			clientConfiguration.AutoStartEnabled = AutoStartCheckBox.Checked;
 			clientConfiguration.AutoStartMinimised = AutoStartMinimisedCheckBox.Checked;
 			
-			string curAssemblyName = Application.ExecutablePath;
+			string executablePath = Application.ExecutablePath;
 			if (clientConfiguration.AutoStartEnabled)
 			{
 				// The Run value under HKCU starts the client at logon for this user only. The
 				// stored path is the current executable, so after a move it has to be saved again.
-				Microsoft.Win32.RegistryKey Reg4 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
-				Reg4.SetValue("Lightning Works Client", curAssemblyName);
-				Reg4.Close();
+				Microsoft.Win32.RegistryKey runKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+				runKey.SetValue("Lightning Works Client", executablePath);
+				runKey.Close();
 			}
 			else
 			{
-				Microsoft.Win32.RegistryKey Reg4 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+				Microsoft.Win32.RegistryKey runKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 				// false means a missing value is not an error, so turning auto-start off twice
 				// does no harm.
-				Reg4.DeleteValue("Lightning Works Client", false);
-				Reg4.Close();
+				runKey.DeleteValue("Lightning Works Client", false);
+				runKey.Close();
 			}
 			// The save button is updated after the configuration is set, which turns it off.
 			SetStartupSaveButton();
@@ -1052,11 +1052,11 @@ namespace CyviNo
 			try
 			{
 				// Find out where the old data was saved to
-				string dataPath = System.IO.Path.Combine("" + Environment.GetFolderPath(
+				string dataPath = System.IO.Path.Combine(Environment.GetFolderPath(
 					Environment.SpecialFolder.CommonApplicationData), "Bratevel", "Lightning Works Client");
 				string oldIniPath = System.IO.Path.Combine(dataPath, "Lightning Works.ini");
 				string oldXMLPath = Path.Combine(dataPath, "clientConfig.xml");
-				string oldExtraFilesPath = Path.Combine(dataPath, "Software Debug Logs");
+				string oldSwDebugLogFolderPath = Path.Combine(dataPath, "Software Debug Logs");
 
 				// Copy these values or create these files based on the conversion process
 				ClientUserSettings localClientConfiguration = clientConfiguration;  // defaults already set
@@ -1095,9 +1095,9 @@ namespace CyviNo
 						File.Move(Path.Combine(dataPath, "offlineMap.png"), Path.Combine(_extraFilesPath, "offlineMap.png"));
 					}
 					// Rename the old debug log files to the new name prefix
-					if (Directory.Exists(oldExtraFilesPath))
+					if (Directory.Exists(oldSwDebugLogFolderPath))
 					{
-						foreach (string fileName in Directory.EnumerateFiles(oldExtraFilesPath, "LWM Software Debug*.log"))
+						foreach (string fileName in Directory.EnumerateFiles(oldSwDebugLogFolderPath, "LWM Software Debug*.log"))
 						{
 							// Files keep their name after the first three characters, so "LWM
 							// Software Debug..." becomes "LWC Software Debug...". The renaming is
@@ -1107,9 +1107,9 @@ namespace CyviNo
 						}
 					}
 					// And move the debug log folder to the new location
-					if (Directory.Exists(oldExtraFilesPath) && !Directory.Exists(swDebugLogFolderPath))
+					if (Directory.Exists(oldSwDebugLogFolderPath) && !Directory.Exists(swDebugLogFolderPath))
 					{
-						Directory.Move(oldExtraFilesPath, swDebugLogFolderPath);
+						Directory.Move(oldSwDebugLogFolderPath, swDebugLogFolderPath);
 					}
 				}
 				catch (Exception)

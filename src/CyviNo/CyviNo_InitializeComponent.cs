@@ -1439,7 +1439,7 @@ namespace CyviNo
 			this.SCFReportedDistanceTextBox.Name = "SCFReportedDistanceTextBox";
 			this.SCFReportedDistanceTextBox.Size = new System.Drawing.Size(100, 20);
 			this.SCFReportedDistanceTextBox.TabIndex = 1;
-			this.SCFReportedDistanceTextBox.TextChanged += new System.EventHandler(this.SCRReportedDistanceTextBox_TextChanged);
+			this.SCFReportedDistanceTextBox.TextChanged += new System.EventHandler(this.SCFReportedDistanceTextBox_TextChanged);
 			// SCFActualDistanceTextBox
 			this.SCFActualDistanceTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.SCFActualDistanceTextBox.Location = new System.Drawing.Point(25, 142);
@@ -2091,7 +2091,7 @@ namespace CyviNo
 			this.RelayMode2RadioButton.TabStop = true;
 			this.RelayMode2RadioButton.Text = "Mode 2";
 			this.RelayMode2RadioButton.UseVisualStyleBackColor = true;
-			this.RelayMode2RadioButton.CheckedChanged += new System.EventHandler(this.RelayModewRadioButton_CheckedChanged);
+			this.RelayMode2RadioButton.CheckedChanged += new System.EventHandler(this.RelayMode2RadioButton_CheckedChanged);
 			// RelayMode1RadioButton
 			this.RelayMode1RadioButton.AutoSize = true;
 			this.RelayMode1RadioButton.Location = new System.Drawing.Point(19, 35);
@@ -2963,7 +2963,7 @@ namespace CyviNo
 			this.MinimumSize = new System.Drawing.Size(1062, 732);
 			this.Name = "CyviNo";
 			this.Text = "Lightning Works";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CyviNo_FormClosing);
 			this.Load += new System.EventHandler(this.CyviNo_Load);
 			this.Shown += new System.EventHandler(this.CyviNo_Shown);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CyviNo_KeyDown);

@@ -48,11 +48,10 @@ namespace CyviNo
         }
         private void ResizeControls()
         {
-            int wClient = this.Width;// Main window width
             // Sizes hang off the status strip position and the form width; the fixed pixel margins
             // keep the tab inside the frame.
             MainTabControl.Height = FormBottomStatusStrip.Location.Y - 40;
-            MainTabControl.Width = wClient - 60;
+            MainTabControl.Width = this.Width - 60;
             int x;
             for (x = 0; x < MainTabControl.TabCount; x++)
             {
@@ -65,13 +64,12 @@ namespace CyviNo
             // 580) = 580.
             int width_of_flash_window = Math.Min(MainTabPage.Height - 170, MainTabPage.Width / 2 - 20);
             int display_center_y = MainTabPage.Height / 2;
-            int display_center_x;
+            int flashBoxTop;
             int box_size = width_of_flash_window;     //Pixel width and height of flash arc and map arc region
             int adjusted_y = box_size + 120;        //=>Widest line to map centre
-            // Despite its name, this holds the box's top Y position: the page centre minus half of
-            // the box size plus 120.
-            display_center_x = display_center_y - (adjusted_y / 2);
-            FlashMapPictureBox.Location = new Point(20, display_center_x);
+            // The box's top Y position: the page centre minus half of the box size plus 120.
+            flashBoxTop = display_center_y - (adjusted_y / 2);
+            FlashMapPictureBox.Location = new Point(20, flashBoxTop);
             FlashMapPictureBox.Height = box_size;
             FlashMapPictureBox.Width = box_size;
             BottomPanel.Location = new Point(0, MainTabPage.Height - 20 - FlashBoxPanel.Height);
@@ -220,7 +218,7 @@ namespace CyviNo
                 clientConfiguration.Language = "Deutsch";
             }
 
-            //Language JSON DB then Configuration XML file de-serialization and language resources loading
+            //Language SQLite DB then Configuration XML file de-serialization and language resources loading
 
             //1) Setup and loads Language Tables from Language DB   with clientConfiguration.Language then reset to default if necessary
             bool langDBError, langLoadError;

@@ -5,6 +5,7 @@ using System.Media;
 using System.Windows.Forms;
 using CyviNo.Properties;
 using BRATEVEL.BTD.Common;
+using BRATEVEL.Common;
 
 namespace CyviNo
 {
@@ -323,7 +324,7 @@ namespace CyviNo
             }
             catch (Exception ex)
             {
-                _swDebugLogFile.Write("Unable to play sound " + soundIndex.ToString(), ex, 4);
+                _swDebugLogFile.Write("Unable to play sound " + soundIndex.ToString(), ex, GenericLogFile.MessageCategories.Error);
             }
         }
 
@@ -679,7 +680,7 @@ namespace CyviNo
             SetRelaySettingsUpdateButton();
         }
 
-        private void RelayModewRadioButton_CheckedChanged(object sender, EventArgs e)
+        private void RelayMode2RadioButton_CheckedChanged(object sender, EventArgs e)
         {
             if (RelayMode2RadioButton.Checked)
             {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Globalization;
 using BRATEVEL.BTD.Common;
+using BRATEVEL.Common;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Media;
@@ -204,7 +205,7 @@ namespace CyviNo
             // exactly, including any trailing colon such as "FDATA:".
             if (!commandTable.TryGetValue(splitStrings[0], out Command))
             {
-                _swDebugLogFile.Write("Rx Command Name Error: " + splitStrings[0], 4);
+                _swDebugLogFile.Write("Rx Command Name Error: " + splitStrings[0], (ushort)EventType.EventDetail.Error);
                 return;
             }
 
@@ -213,7 +214,7 @@ namespace CyviNo
                 && Command.NParams != splitStrings.Length - 1)
             {
                 //Log it
-                _swDebugLogFile.Write("Rx Bad number of params Error: " + splitStrings[0], 4);
+                _swDebugLogFile.Write("Rx Bad number of params Error: " + splitStrings[0], (ushort)EventType.EventDetail.Error);
                 return;
             }
 
@@ -229,12 +230,12 @@ namespace CyviNo
                 if (!Command.CmdHandler(splitStrings))
                 {
                     //Log it
-                    _swDebugLogFile.Write("Rx Parameter Decode Error: " + splitStrings[0], 4);
+                    _swDebugLogFile.Write("Rx Parameter Decode Error: " + splitStrings[0], (ushort)EventType.EventDetail.Error);
                 }
             }
             catch (Exception ex)
             {
-                _swDebugLogFile.Write("Rx Parameter decode exception: " + splitStrings[0], ex, 4);
+                _swDebugLogFile.Write("Rx Parameter decode exception: " + splitStrings[0], ex, GenericLogFile.MessageCategories.Error);
             }
         }
 
@@ -539,46 +540,46 @@ namespace CyviNo
                     }
                     else if (failType == 2)    // Mode
                     {
-                        _swDebugLogFile.Write("Ack from BTD: bad mode", 4);
+                        _swDebugLogFile.Write("Ack from BTD: bad mode", (ushort)EventType.EventDetail.Error);
                     }
                     else if (failType == 3)    // Command
                     {
-                        _swDebugLogFile.Write("Ack from BTD: bad command", 4);
+                        _swDebugLogFile.Write("Ack from BTD: bad command", (ushort)EventType.EventDetail.Error);
                     }
                     else if (failType == 4)    // Value
                     {
-                        _swDebugLogFile.Write("Ack from BTD: bad value", 4);
+                        _swDebugLogFile.Write("Ack from BTD: bad value", (ushort)EventType.EventDetail.Error);
                     }
                     else if (failType == 5)    // Length
                     {
-                        _swDebugLogFile.Write("Ack from BTD: bad length", 4);
+                        _swDebugLogFile.Write("Ack from BTD: bad length", (ushort)EventType.EventDetail.Error);
                     }
                     else
                     {
-                        _swDebugLogFile.Write("Ack from BTD, code: " + failType.ToString(), 4);
+                        _swDebugLogFile.Write("Ack from BTD, code: " + failType.ToString(), (ushort)EventType.EventDetail.Error);
                     }
                 }
                 else if (commandFail == 21) 	// nak
                 {
                     if (failType == 2)    // Mode
                     {
-                        _swDebugLogFile.Write("Nak from BTD: bad mode", 4);
+                        _swDebugLogFile.Write("Nak from BTD: bad mode", (ushort)EventType.EventDetail.Error);
                     }
                     else if (failType == 3)    // Command
                     {
-                        _swDebugLogFile.Write("Nak from BTD: bad command", 4);
+                        _swDebugLogFile.Write("Nak from BTD: bad command", (ushort)EventType.EventDetail.Error);
                     }
                     else if (failType == 4)    // Value
                     {
-                        _swDebugLogFile.Write("Nak from BTD: bad value", 4);
+                        _swDebugLogFile.Write("Nak from BTD: bad value", (ushort)EventType.EventDetail.Error);
                     }
                     else if (failType == 5)    // Length
                     {
-                        _swDebugLogFile.Write("Nak from BTD: bad length", 4);
+                        _swDebugLogFile.Write("Nak from BTD: bad length", (ushort)EventType.EventDetail.Error);
                     }
                     else
                     {
-                        _swDebugLogFile.Write("Nak from BTD, code: " + failType.ToString(), 4);
+                        _swDebugLogFile.Write("Nak from BTD, code: " + failType.ToString(), (ushort)EventType.EventDetail.Error);
                     }
                 }
             }
@@ -724,8 +725,8 @@ namespace CyviNo
 
         private bool CmdOFFSET(string[] splitStrings)
         {
-            int ret = Int32.Parse(splitStrings[1], CultureInfo.InvariantCulture);
-            BTDSeqCheckGetDFOffset(ret);
+            int dfOffset = Int32.Parse(splitStrings[1], CultureInfo.InvariantCulture);
+            BTDSeqCheckGetDFOffset(dfOffset);
             return true;
         }
         
@@ -766,7 +767,7 @@ namespace CyviNo
 
         private bool CmdSERVERVERSION(string[] splitStrings)
         {
-            _swDebugLogFile.Write("Server version: " + splitStrings[1], 4);
+            _swDebugLogFile.Write("Server version: " + splitStrings[1], (ushort)EventType.EventDetail.Error);
             return true;
         }
 

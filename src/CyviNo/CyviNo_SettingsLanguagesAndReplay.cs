@@ -40,11 +40,11 @@ namespace CyviNo
                     // logged. Otherwise the file was missing and defaults were written.
                     if (xMLSettingsMigrated)
                     {
-                        string oldSettingsFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                        string oldSettingsFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                             "Bratevel", "Lightning Works Client");
 
                         _swDebugLogFile.Write("Configuration file migrated to new location and format: " +
-                            Path.Combine(oldSettingsFilePath, "clientConfig.xml") + " -> " + XMLClientSettings.XMLFilePath(_extraFilesPath));
+                            Path.Combine(oldSettingsFolderPath, "clientConfig.xml") + " -> " + XMLClientSettings.XMLFilePath(_extraFilesPath));
                     }
                     else
                     {
@@ -153,9 +153,9 @@ namespace CyviNo
             }
             else
             {
-                for (int languages = 0; languages < _languageStrings._languageNames.Count; languages++)
+                for (int i = 0; i < _languageStrings._languageNames.Count; i++)
                 {
-                    LanguageComboBox.Items.Add(_languageStrings._languageNames[languages]);
+                    LanguageComboBox.Items.Add(_languageStrings._languageNames[i]);
                 }
 
                 LanguageComboBox.Enabled = true;
@@ -178,7 +178,7 @@ namespace CyviNo
                 }
 
                 // if we get here we could not find language in combobox.
-                _swDebugLogFile.Write("Language name not found in ComboboxSetting Language", 1);
+                _swDebugLogFile.Write("Language name not found in ComboboxSetting Language", (ushort)EventType.EventDetail.General);
             }
         }
 
@@ -212,14 +212,14 @@ namespace CyviNo
 
             Cursor.Current = currentCursor;
 
-            bool LBDError, LMError;
+            bool LDBError, LMError;
 
             // SetupLanguageTables may change languageName when the requested language is missing.
             // The configuration takes whatever value comes back.
-            SetupAndLoadLanguageTables(ref languageName, out LBDError, out LMError);
+            SetupAndLoadLanguageTables(ref languageName, out LDBError, out LMError);
 
             LanguageUtils lu = new LanguageUtils();
-            lu.ShowLanguageLoadErrorMessages(LBDError, LMError, clientConfiguration.Language);
+            lu.ShowLanguageLoadErrorMessages(LDBError, LMError, clientConfiguration.Language);
 
             clientConfiguration.Language = languageName;
             SetLabels();
@@ -240,11 +240,11 @@ namespace CyviNo
             LanguageUtils lu = new LanguageUtils();
             lu.ImportLanguage(_languagesDBPath, _swDebugLogFile);
 
-            bool LBDError, LMError;
+            bool LDBError, LMError;
 
-            SetupAndLoadLanguageTables(ref languageName, out LBDError, out LMError);
+            SetupAndLoadLanguageTables(ref languageName, out LDBError, out LMError);
 
-            lu.ShowLanguageLoadErrorMessages(LBDError, LMError, clientConfiguration.Language);
+            lu.ShowLanguageLoadErrorMessages(LDBError, LMError, clientConfiguration.Language);
 
             clientConfiguration.Language = languageName;
             SetLabels();
@@ -496,15 +496,15 @@ namespace CyviNo
 
         private void HelpInstallUpdatedLanguageFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool LBDError, LMError;
+            bool LDBError, LMError;
 
             if (new LanguageUtils().InstallUpdatedLanguageFile(_languagesDBPath, _swDebugLogFile, GenericTranslate("InstallLanguage"), GenericTranslate("InvalidLanguageFile"), GenericTranslate("LanguageCopyError")))
             {
                 string languageName = clientConfiguration.Language;
 
-                SetupAndLoadLanguageTables(ref languageName, out LBDError, out LMError);
+                SetupAndLoadLanguageTables(ref languageName, out LDBError, out LMError);
 
-                new LanguageUtils().ShowLanguageLoadErrorMessages(LBDError, LMError, clientConfiguration.Language);
+                new LanguageUtils().ShowLanguageLoadErrorMessages(LDBError, LMError, clientConfiguration.Language);
 
                 clientConfiguration.Language = languageName;
                 SetLabels();
@@ -531,8 +531,8 @@ namespace CyviNo
             if (_loginDetailsUpdating)
             {
                 // Same 10 s timeout as the map command, here for the login details command.
-                TimeSpan TimeSinceLastMapSent = DateTime.UtcNow - _loginDetailsLastSendTime;
-                if (TimeSinceLastMapSent.TotalMilliseconds >= 10000.0)
+                TimeSpan TimeSinceLastLoginDetailsSent = DateTime.UtcNow - _loginDetailsLastSendTime;
+                if (TimeSinceLastLoginDetailsSent.TotalMilliseconds >= 10000.0)
                 {
                     _loginDetailsUpdating = false;
                     MessageBox.Show("Server command did not complete properly. Trying again may succeed.", "Waiting for Reply from Server",
@@ -660,19 +660,19 @@ namespace CyviNo
                 return;
             }
             if ((RelayMode1RadioButton.Checked != (btdConfiguration.relayMode == 1))
-                || (WarningActiveOnTimeNumericUpDown.Value != (decimal)btdConfiguration.mode1WarningActiveOn)
-                || (WarningActiveOffTimeNumericUpDown.Value != (decimal)btdConfiguration.mode1WarningActiveOff)
-                || (WarningPersPeriodNumericUpDown.Value != (decimal)(btdConfiguration.mode1WarningPersPeriod / 60))
-                || (AlertActiveOnTimeNumericUpDown.Value != (decimal)btdConfiguration.mode1AlertActiveOn)
-                || (AlertActiveOffTimeNumericUpDown.Value != (decimal)btdConfiguration.mode1AlertActiveOff)
-                || (AlertPersPeriodNumericUpDown.Value != (decimal)(btdConfiguration.mode1AlertPersPeriod / 60))
-                || (CancellationOpLimitNumericUpDown.Value != (decimal)btdConfiguration.cancellationOpLimit)
-                || (WarningPersPeriodMode2NumericUpDown.Value != (decimal)(btdConfiguration.mode2WarningPersPeriod / 60))
-                || (AlertPersPeriodMode2NumericUpDown.Value != (decimal)(btdConfiguration.mode2AlertPersPeriod / 60))
+                || (WarningActiveOnTimeNumericUpDown.Value != btdConfiguration.mode1WarningActiveOn)
+                || (WarningActiveOffTimeNumericUpDown.Value != btdConfiguration.mode1WarningActiveOff)
+                || (WarningPersPeriodNumericUpDown.Value != (btdConfiguration.mode1WarningPersPeriod / 60))
+                || (AlertActiveOnTimeNumericUpDown.Value != btdConfiguration.mode1AlertActiveOn)
+                || (AlertActiveOffTimeNumericUpDown.Value != btdConfiguration.mode1AlertActiveOff)
+                || (AlertPersPeriodNumericUpDown.Value != (btdConfiguration.mode1AlertPersPeriod / 60))
+                || (CancellationOpLimitNumericUpDown.Value != btdConfiguration.cancellationOpLimit)
+                || (WarningPersPeriodMode2NumericUpDown.Value != (btdConfiguration.mode2WarningPersPeriod / 60))
+                || (AlertPersPeriodMode2NumericUpDown.Value != (btdConfiguration.mode2AlertPersPeriod / 60))
                 || (RelaySilenceTimeFromDateTimePicker.Value != btdConfiguration.relayInactiveStartTime)
                 || (RelaySilenceTimeToDateTimePicker.Value != btdConfiguration.relayInactiveStopTime)
-                || (SelfTestOnTimeNumericUpDown.Value != (decimal)(btdConfiguration.selfTestRelayOnTime / 60))
-                || (SelfTestOffTimeNumericUpDown.Value != (decimal)(btdConfiguration.selfTestRelayOffTime / 60))
+                || (SelfTestOnTimeNumericUpDown.Value != (btdConfiguration.selfTestRelayOnTime / 60))
+                || (SelfTestOffTimeNumericUpDown.Value != (btdConfiguration.selfTestRelayOffTime / 60))
                 )
             {
                 UpdateRelayOptionsButton.Enabled = true;
@@ -758,7 +758,7 @@ namespace CyviNo
             // distant combo index is compared directly with its count.
             if ((VicinityWarningFlashesComboBox.SelectedIndex != (btdConfiguration.vicinFlashPerWarning - 1))
                 || (DistantWarningFlashesComboBox.SelectedIndex != btdConfiguration.distFlashPerWarning)
-                || (FlashWarningDelayNumericUpDown.Value != (decimal)(btdConfiguration.warningDelayPeriod / 60)))
+                || (FlashWarningDelayNumericUpDown.Value != (btdConfiguration.warningDelayPeriod / 60)))
             {
                 UpdateFlashWarningButton.Enabled = true;
             }
@@ -821,7 +821,7 @@ namespace CyviNo
             SetSCFUpdateButton();
         }
 
-        private void SCRReportedDistanceTextBox_TextChanged(object sender, EventArgs e)
+        private void SCFReportedDistanceTextBox_TextChanged(object sender, EventArgs e)
         {
             SetSCFUpdateButton();
         }

@@ -478,24 +478,24 @@ namespace CyviNo
         {
             try
             {
-                int kmOverheadRange, kmVicinityRange, kmDistantRange;
+                int overheadRange, vicinityRange, distantRange;
 
                 if (clientConfiguration.DistanceUnitIndex == 0)
                 {
                     // Km
-                    kmOverheadRange = DamToKmInt(btdConfiguration.ohRange);
-                    kmVicinityRange = DamToKmInt(btdConfiguration.vRange);
-                    kmDistantRange = DamToKmInt(btdConfiguration.dRange);
+                    overheadRange = DamToKmInt(btdConfiguration.ohRange);
+                    vicinityRange = DamToKmInt(btdConfiguration.vRange);
+                    distantRange = DamToKmInt(btdConfiguration.dRange);
                     // The control limits are 1..35 km or 1..22 miles. Both match the 3500 dam cap.
-                    SetupRangeControls(kmOverheadRange, kmVicinityRange, kmDistantRange, 1, 35);
+                    SetupRangeControls(overheadRange, vicinityRange, distantRange, 1, 35);
                 }
                 else
                 {
                     // Miles
-                    kmOverheadRange = DamToMilesInt(btdConfiguration.ohRange);
-                    kmVicinityRange = DamToMilesInt(btdConfiguration.vRange);
-                    kmDistantRange = DamToMilesInt(btdConfiguration.dRange);
-                    SetupRangeControls(kmOverheadRange, kmVicinityRange, kmDistantRange, 1, 22);
+                    overheadRange = DamToMilesInt(btdConfiguration.ohRange);
+                    vicinityRange = DamToMilesInt(btdConfiguration.vRange);
+                    distantRange = DamToMilesInt(btdConfiguration.dRange);
+                    SetupRangeControls(overheadRange, vicinityRange, distantRange, 1, 22);
                 }
 
                 LatitudeTextBox.Text = btdConfiguration.latitude.ToString();
@@ -621,11 +621,8 @@ namespace CyviNo
         /// </summary>
         private void CheckNetworkDialog()
         {
-            {
-                var withBlock = networkSettingsDialog;
-                if (withBlock != null)
-                    withBlock.UpdateStatus();
-            }
+            if (networkSettingsDialog != null)
+                networkSettingsDialog.UpdateStatus();
         }
 
         /// <summary>
@@ -819,7 +816,7 @@ namespace CyviNo
         /// </summary>
         /// <param name="sender">Event emitter</param>
         /// <param name="e">Event parameters</param>
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void CyviNo_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing is refused while either tab leave timer is running, so a pending leave check
             // finishes first.
@@ -958,8 +955,8 @@ namespace CyviNo
                 scfValue = Math.Pow(scfValue, 3);
                 scfValue = (btdConfiguration.siteCorrection) * scfValue;
                 // The same bounds apply to the calculated and the typed value: no lower than 0.01
-                // and no higher than damPerKm.
-                if (scfValue < 0.01 | scfValue > damPerKm)
+                // and no higher than 100.
+                if (scfValue < 0.01 | scfValue > 100.0)
                 {
                     MessageBox.Show(TranslateAdministratorTab("badSCF"), GenericTranslate("Attention"));
                     return;
@@ -978,7 +975,7 @@ namespace CyviNo
                     return;
                 }
 
-                if (scfValue < 0.01 | scfValue > damPerKm)
+                if (scfValue < 0.01 | scfValue > 100.0)
                 {
                     MessageBox.Show(TranslateAdministratorTab("scfValueError"), GenericTranslate("Attention"));
                     return;

@@ -385,9 +385,9 @@ namespace CyviNo
             using (BRATEVEL.Common.UTFIniFile theIni = new BRATEVEL.Common.UTFIniFile(Path.Combine(_mapFilesFolderPath, "Cache Index.txt"), System.Text.Encoding.UTF8))
             {
                 // Get the version number
-                string g = theIni.ReadString("Version", "Cache Index Version", "1", true);
+                string cacheIndexVersion = theIni.ReadString("Version", "Cache Index Version", "1", true);
                 // An index in any other version is treated as if every lookup were a miss.
-                if (g != "1")
+                if (cacheIndexVersion != "1")
                 {
                     cacheFileDateField = DateTime.UtcNow;
                     return "";
@@ -492,10 +492,10 @@ namespace CyviNo
             using (BRATEVEL.Common.UTFIniFile theIni = new BRATEVEL.Common.UTFIniFile(Path.Combine(_mapFilesFolderPath, "Cache Index.txt"), System.Text.Encoding.UTF8))
             {
                 // Get the version number
-                string g = theIni.ReadString("Version", "Cache Index Version", "1", true);
+                string cacheIndexVersion = theIni.ReadString("Version", "Cache Index Version", "1", true);
                 // Flushes after the version read, before the new entry is written.
                 theIni.Flush();
-                if (g != "1")
+                if (cacheIndexVersion != "1")
                 {
                     return;
                 }
