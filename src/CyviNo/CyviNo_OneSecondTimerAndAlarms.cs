@@ -324,7 +324,7 @@ namespace CyviNo
             }
             catch (Exception ex)
             {
-                _swDebugLogFile.Write("Unable to play sound " + soundIndex.ToString(), ex, GenericLogFile.MessageCategories.Error);
+                _swDebugLogFile.Write("Unable to play sound " + soundIndex.ToString(), ex, (ushort)EventType.EventDetail.Error);
             }
         }
 

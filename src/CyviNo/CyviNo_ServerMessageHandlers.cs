@@ -235,7 +235,7 @@ namespace CyviNo
             }
             catch (Exception ex)
             {
-                _swDebugLogFile.Write("Rx Parameter decode exception: " + splitStrings[0], ex, GenericLogFile.MessageCategories.Error);
+                _swDebugLogFile.Write("Rx Parameter decode exception: " + splitStrings[0], ex, (ushort)EventType.EventDetail.Error);
             }
         }
 
